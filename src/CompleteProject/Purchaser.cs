@@ -1,0 +1,235 @@
+using UnityEngine;
+using UnityEngine.Purchasing;
+using UnityEngine.UI;
+using System;
+
+namespace CompleteProject
+{
+    // Deriving the Purchaser class from IStoreListener enables it to receive messages from Unity Purchasing.
+    public class Purchaser : MonoBehaviour, IStoreListener
+    {
+        private static IStoreController m_StoreController;
+        private static IExtensionProvider m_StoreExtensionProvider;
+
+        public static string kProductIDConsumable = "50_coins";
+        public static string kProductIDNonConsumable = "nonconsumable";
+        public static string kProductIDSubscription = "no_ads_subscription";
+
+        private static string kProductNameAppleSubscription = "com.unity3d.subscription.new";
+        private static string kProductNameGooglePlaySubscription = "com.unity3d.subscription.original";
+        private static string noAdsProductId = "no_ads";
+
+        void Start()
+        {
+            if (m_StoreController == null)
+            {
+                InitializePurchasing();
+            }
+        }
+
+        public void InitializePurchasing()
+        {
+            if (IsInitialized())
+            {
+                return;
+            }
+            var builder = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance());
+            builder.AddProduct(noAdsProductId, ProductType.NonConsumable);
+            builder.AddProduct(kProductIDConsumable, ProductType.Consumable);
+            builder.AddProduct(kProductIDSubscription, ProductType.Subscription);
+
+            UnityPurchasing.Initialize(this, builder);
+        }
+
+
+        private bool IsInitialized()
+        {
+            return m_StoreController != null && m_StoreExtensionProvider != null;
+        }
+
+        public void BuyConsumable()
+        {
+            BuyProductID(kProductIDConsumable);
+        }
+
+
+        public void BuyNonConsumable()
+        {
+            BuyProductID(noAdsProductId);
+        }
+
+
+        public void BuySubscription()
+        {
+            BuyProductID(kProductIDSubscription);
+        }
+
+
+        void BuyProductID(string productId)
+        {
+            // If Purchasing has been initialized ...
+            if (IsInitialized())
+            {
+                // ... look up the Product reference with the general product identifier and the Purchasing 
+                // system's products collection.
+                Product product = m_StoreController.products.WithID(productId);
+
+                // If the look up found a product for this device's store and that product is ready to be sold ... 
+                if (product != null && product.availableToPurchase)
+                {
+                    Debug.Log(string.Format("Purchasing product asychronously: '{0}'", product.definition.id));
+                    // ... buy the product. Expect a response either through ProcessPurchase or OnPurchaseFailed 
+                    // asynchronously.
+                    m_StoreController.InitiatePurchase(product);
+                }
+                // Otherwise ...
+                else
+                {
+                    // ... report the product look-up failure situation  
+                    Debug.Log("BuyProductID: FAIL. Not purchasing product, either is not found or is not available for purchase");
+                }
+            }
+            // Otherwise ...
+            else
+            {
+                // ... report the fact Purchasing has not succeeded initializing yet. Consider waiting longer or 
+                // retrying initiailization.
+                Debug.Log("BuyProductID FAIL. Not initialized.");
+            }
+        }
+
+        // Restore purchases previously made by this customer. Some platforms automatically restore purchases.
+        // Apple currently requires explicit purchase restoration for IAP.
+        public void RestorePurchases()
+        {
+            // If Purchasing has not yet been set up ...
+            if (!IsInitialized())
+            {
+                // ... report the situation and stop restoring. Consider either waiting longer, or retrying initialization.
+                Debug.Log("RestorePurchases FAIL. Not initialized.");
+                return;
+            }
+
+            // If we are running on an Apple device ... 
+            if (Application.platform == RuntimePlatform.IPhonePlayer ||
+                Application.platform == RuntimePlatform.OSXPlayer)
+            {
+                // ... begin restoring purchases
+                Debug.Log("RestorePurchases started ...");
+                
+                // Fetch the Apple store-specific subsystem.
+                var apple = m_StoreExtensionProvider.GetExtension<IAppleExtensions>();
+                // Begin the asynchronous process of restoring purchases. Expect a confirmation response in 
+                // the Action<bool> below, and ProcessPurchase if there are previously purchased products to restore.
+                apple.RestoreTransactions((result) => {
+                    // The first phase of restoration. If no more responses are received on ProcessPurchase then 
+                    // no purchases are available to be restored.
+                    Debug.Log("RestorePurchases continuing: " + result + ". If no further messages, no purchases available to restore.");
+                });
+            }
+            // Otherwise ...
+            else if(Application.platform == RuntimePlatform.Android)
+            {
+                BuyProductID(noAdsProductId);
+            }
+            else
+            {
+                // We are not running on an Apple device. No work is necessary to restore purchases.
+                Debug.Log("RestorePurchases FAIL. Not supported on this platform. Current = " + Application.platform);
+            }
+        }
+
+
+        //  
+        // --- IStoreListener
+        //
+
+        public void OnInitialized(IStoreController controller, IExtensionProvider extensions)
+        {
+            // Purchasing has succeeded initializing. Collect our Purchasing references.
+            Debug.Log("OnInitialized: PASS");
+
+            // Overall Purchasing system, configured with products for this application.
+            m_StoreController = controller;
+            // Store specific subsystem, for accessing device-specific store features.
+            m_StoreExtensionProvider = extensions;
+        }
+
+
+        public void OnInitializeFailed(InitializationFailureReason error)
+        {
+            // Purchasing set-up has not succeeded. Check error for reason. Consider sharing this reason with the user.
+            Debug.Log("OnInitializeFailed InitializationFailureReason:" + error);
+        }
+
+
+        public PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs args)
+        {
+            Debug.Log(args.purchasedProduct.definition.id);
+            if (String.Equals(args.purchasedProduct.definition.id, noAdsProductId, StringComparison.Ordinal))
+            {
+                Debug.Log(string.Format("ProcessPurchase: PASS. Product: '{0}'", args.purchasedProduct.definition.id));
+                // The ad removal product has been purchased by this user.
+                PlayerPrefs.SetInt("isVIP", 1);
+                GameController.isVIP = true;
+
+                FindObjectOfType<MainController>().storeButton.SetActive(false);
+                GameController.GetGameController().storeWindow.SetActive(false);
+
+                if(FindObjectOfType<AdvertisingAllianceController>().bannerView != null)
+                {
+                    FindObjectOfType<AdvertisingAllianceController>().bannerView.Destroy();
+                }
+            }
+            // Or ... a consumable product has been purchased by this user.
+            else if (String.Equals(args.purchasedProduct.definition.id, kProductIDConsumable, StringComparison.Ordinal))
+            {
+                Debug.Log(string.Format("ProcessPurchase: PASS. Product: '{0}'", args.purchasedProduct.definition.id));
+                AdvertisingAllianceController.coinsNumber += 50;
+                FindObjectOfType<AdvertisingAllianceController>().SaveCoinsNumber();
+            }
+            // Or ... a subscription product has been purchased by this user.
+            else if (String.Equals(args.purchasedProduct.definition.id, kProductIDSubscription, StringComparison.Ordinal))
+            {
+                Debug.Log(string.Format("ProcessPurchase: PASS. Product: '{0}'", args.purchasedProduct.definition.id));
+                PlayerPrefs.SetInt("isVIP", 1);
+                GameController.isVIP = true;
+
+                FindObjectOfType<MainController>().storeButton.SetActive(false);
+                GameController.GetGameController().storeWindow.SetActive(false);
+            }
+            // Or ... an unknown product has been purchased by this user.
+            else
+            {
+                Debug.Log(string.Format("ProcessPurchase: FAIL. Unrecognized product: '{0}'", args.purchasedProduct.definition.id));
+            }
+
+            // Return a flag indicating whether this product has completely been received, or if the application needs 
+            // to be reminded of this purchase at next app launch. Use PurchaseProcessingResult.Pending when still 
+            // saving purchased products to the cloud, and when that save is delayed. 
+            return PurchaseProcessingResult.Complete;
+        }
+
+
+        public void OnPurchaseFailed(Product product, PurchaseFailureReason failureReason)
+        {
+            Debug.Log(failureReason.ToString());
+            if(failureReason.ToString().Equals("DuplicateTransaction") && product.definition.storeSpecificId.Equals("no_ads"))
+            {
+                PlayerPrefs.SetInt("isVIP", 1);
+                GameController.isVIP = true;
+
+                FindObjectOfType<MainController>().storeButton.SetActive(false);
+                GameController.GetGameController().storeWindow.SetActive(false);
+
+                if (FindObjectOfType<AdvertisingAllianceController>().bannerView != null)
+                {
+                    FindObjectOfType<AdvertisingAllianceController>().bannerView.Destroy();
+                }
+            }
+            // A product purchase attempt did not succeed. Check failureReason for more detail. Consider sharing 
+            // this reason with the user to guide their troubleshooting actions.
+            Debug.Log(string.Format("OnPurchaseFailed: FAIL. Product: '{0}', PurchaseFailureReason: {1}", product.definition.storeSpecificId, failureReason));
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Confirmation window: both buttons close it, and the watch button tries to show the ad first.
+/// </summary>
+public class WatchAdVideoController : MonoBehaviour {
+    public GameObject watchAdVideoButton;
+    public GameObject cancelButton;
+
+    void Start () {
+        watchAdVideoButton.GetComponent<Button>().onClick.AddListener(watchAdVideoButtonClicked);
+        cancelButton.GetComponent<Button>().onClick.AddListener(cancelButtonClicked);
+    }
+
+    void watchAdVideoButtonClicked()
+    {
+        AdvertisingAllianceController adv_Controller_1 = FindObjectOfType<AdvertisingAllianceController>();
+        if (adv_Controller_1.rewardBasedVideo.IsLoaded())
+        {
+            Debug.LogWarning("播放广告");
+            adv_Controller_1.rewardBasedVideo.Show();
+        }
+        else
+        {
+            Debug.Log("没广告");
+        }
+
+        // Closes whether or not an ad was shown.
+        gameObject.SetActive(false);
+    }
+
+    void cancelButtonClicked()
+    {
+        gameObject.SetActive(false);
+    }
+}
