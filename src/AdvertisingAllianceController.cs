@@ -18,6 +18,7 @@ public class AdvertisingAllianceController : MonoBehaviour {
     public GameObject[] coinNumberUis;
     public Font classicLineFont;
     public Font defaultLineFont;
+    public string gameServerUrl = "http://203.0.113.10/index.php";
 
     public static int coinsNumber = 0;
     public static bool isLoadedVideoAd = false;
@@ -104,7 +105,7 @@ public class AdvertisingAllianceController : MonoBehaviour {
 
         if (!GameController.isVIP)
         {
-            using (WWW www = new WWW("http://203.0.113.10/index.php?r=site/get-time"))
+            using (WWW www = new WWW(gameServerUrl + "?r=site/get-time"))
             {
                 yield return www;
                 int seconds;

@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// Shared setup for one level: node objects, the lines to retrace and the background depth.
 /// </summary>
-public abstract class BaseLevelController : MonoBehaviour
+public abstract partial class BaseLevelController : MonoBehaviour
 {
     /// <summary>
     /// 节点中心点

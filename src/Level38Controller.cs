@@ -16,8 +16,7 @@ public class Level38Controller : BaseLevelController {
         circles = new GameObject[3 * 7];
         circlePoss = new Vector3[circles.Length];
 
-		// Keep this array at 21 entries. circles has length 3·7, and iMod wraps indices by that
-		// count.
+		// Keep this array at 21 entries, as circles has length 3·7.
 		circlePoss[0] = new Vector3( 0f * radius, 1.66f * radius, GameController.circleZ);
 		circlePoss[1] = new Vector3(-0.01f * radius, 3.2f * radius, GameController.circleZ);
 		circlePoss[2] = new Vector3(0.91f * radius, 2.38f * radius, GameController.circleZ);
@@ -42,7 +41,7 @@ public class Level38Controller : BaseLevelController {
 		// 线
 		WholeDisplacement (0f, 0f);
 
-		// 26 entries make 13 lines. Pair 6,20 joins the centre dot to the right-hand dot.
+		// 26 entries make 25 lines, each starting where the last ended.
 		int[] t = new int[] { 10,8, 7,4, 0,2, 1,3, 0,5, 6,20,
 			9,16, 10,11, 12,13, 14,15, 16,17, 18,19, 17,9}; 
 		IntsToLineModels (t);

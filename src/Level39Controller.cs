@@ -33,8 +33,7 @@ public class Level39Controller : BaseLevelController {
 
 		// 线
 		WholeDisplacement (0f, -0.5f);
-		// 27 entries make 13 lines, and the final 2 is dropped. The lone 15 and 6 only start new
-		// pairs.
+		// 27 entries make 26 lines, each starting where the last ended.
 		int[] t = new int[] {15,14, 13,12, 15,
 			3,4, 2,1, 4,5, 6,
 			0,11, 10,9, 8,7, 6,

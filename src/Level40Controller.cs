@@ -30,11 +30,10 @@ public class Level40Controller : BaseLevelController {
 		circlePoss [14] = new Vector3 (radius * 0f, radius * -1f, GameController.circleZ);
 		circlePoss [15] = new Vector3 (radius * 1f, radius * 0f, GameController.circleZ);
 
-		// The shift applies only while all dots stay within 3 units. Dot 6 reaches y ≈ 3.33 at
-		// radius 0.5, so no shift happens there.
+		// Every dot is lifted 0.2, then shifted by (0.4, -0.2).
 		WholeDisplacement (0.4f, -0.2f);
 
-		// 23 entries make 11 lines, and the trailing 12 is dropped.
+		// 23 entries make 22 lines, each starting where the last ended.
 		int[] t = new int[] {
 			1,15, 14,0,
 			1,2, 5,4, 3,7, 6,8,

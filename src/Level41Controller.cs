@@ -16,8 +16,7 @@ public class Level41Controller : BaseLevelController {
 		circlePoss [3] = new Vector3 (radius * 1f, radius * 1f, GameController.circleZ);
 		circlePoss [4] = new Vector3 (radius * 1.25f, radius * 1f + radius * 0.25f * Mathf.Tan (60f / 180f * Mathf.PI), GameController.circleZ);
 		circlePoss [5] = new Vector3 (radius * 1f, 0f, GameController.circleZ);
-		// Dot 6 at x = 2·radius and dot 10 at x = -2·radius set the width. Widening past radius
-		// 1.5 puts them outside the 3-unit shift limit.
+		// Dot 6 at x = 2·radius and dot 10 at x = -2·radius set the width.
 		circlePoss [6] = new Vector3 (radius * 2f, 0f, GameController.circleZ);
 		circlePoss [7] = new Vector3 (radius * 1f, radius * -1f, GameController.circleZ);
 		circlePoss [8] = new Vector3 (radius * 0f, radius * -1f, GameController.circleZ);
@@ -29,7 +28,7 @@ public class Level41Controller : BaseLevelController {
 
 		// 线
 		WholeDisplacement (0f, 0f);
-		// 27 entries make 13 lines, and the trailing 3 is dropped.
+		// 27 entries make 26 lines, each starting where the last ended.
 		int[] t = new int[]{
 			7,6, 3,5, 7,8,
 			0,1, 5,8, 9,0,

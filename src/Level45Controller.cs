@@ -27,15 +27,14 @@ public class Level45Controller : BaseLevelController {
 		circlePoss[9] = new Vector3 (radius * -1f - a, radius*-1f+a, GameController.circleZ);
 		circlePoss[10] = new Vector3 (radius * -1f, 0f, GameController.circleZ);
 		circlePoss[11] = new Vector3 (radius * -2f, 0f, GameController.circleZ);
-		// Dot 12 is at -3·radius, so with radius 1 it sits right at the 3-unit edge and the 0.4
-		// shift is skipped. A smaller radius is needed for the shift to apply.
+		// Dot 12 is at -3·radius, the left edge; the 0.4 shift below moves every dot right.
 		circlePoss[12] = new Vector3 (radius * -3f, 0f, GameController.circleZ);
 		circlePoss[13] = new Vector3 (radius * -3f, radius, GameController.circleZ);
 		circlePoss[14] = new Vector3 (radius * -2f, radius, GameController.circleZ);
 		circlePoss[15] = new Vector3 (radius * -1f, radius, GameController.circleZ);
 		// 线
 		WholeDisplacement (0.4f, 0f);
-		// 24 entries make 12 lines.
+		// 24 entries make 23 lines, each starting where the last ended.
 		int[] t = new int[]{14,11, 12,13, 14,10, 11,9, 8,6, 7,9, 2,3, 4,5, 2,1, 
 			0,15, 10,7, 5,0
 		};

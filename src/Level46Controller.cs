@@ -27,7 +27,7 @@ public class Level46Controller : BaseLevelController {
 		circlePoss [10] = new Vector3 (radius * -1.5f, radius * -1f, GameController.circleZ);
 		WholeDisplacement (0f, 0f);
 
-		// 16 entries make 8 lines.
+		// 16 entries make 15 lines, each starting where the last ended.
 		int[] ts = new int[] { 1,0, 2,3, 4,2, 1,8, 9,10, 8,7, 0,5, 6,7};
 		IntsToLineModels (ts);
         CompLine(levelController, levelIndex);

@@ -33,7 +33,7 @@ public class LevelThirdController : BaseLevelController {
         lineModels[7] = LineModel.GetLineModel(circlePoss[2], circlePoss[4]);
         lineModels[8] = LineModel.GetLineModel(circlePoss[4], circlePoss[0]);
 
-        // This call replaces the hand-built lineModels with table data for levelIndex.
+        // Builds the dots and line objects from circlePoss and the lineModels above.
         CompLine(levelController, levelIndex);
     }
 

@@ -88,7 +88,7 @@ public class MainController : MonoBehaviour {
         RectTransform trans;
     }
 
-    public static float EqualZoomFloatUI(float number, bool isWidth)
+    public static float EqualZoomFloatUI(float number, bool isWidth = true)
     {
         return number;
     }

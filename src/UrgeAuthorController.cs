@@ -7,11 +7,12 @@ using UnityEngine.Events;
 public class UrgeAuthorController : MonoBehaviour {
     public GameObject urgeCountObject;
     public GameObject urgeAuthorObject;
+    public string gameServerUrl = "http://203.0.113.10/index.php";
 
     // Use this for initialization
     IEnumerator Start () {
         urgeAuthorObject.GetComponent<Button>().onClick.AddListener(UrgeAuthorButtonClicked);
-        using (WWW www = new WWW("http://203.0.113.10/index.php?r=site/get-urge-count"))
+        using (WWW www = new WWW(gameServerUrl + "?r=site/get-urge-count"))
         {
             yield return www;
             urgeCountObject.GetComponent<Text>().text = www.text + " Times";
@@ -31,7 +32,7 @@ public class UrgeAuthorController : MonoBehaviour {
 
     IEnumerator ReceiveUrge()
     {
-        using (WWW www = new WWW("http://203.0.113.10/index.php?r=site/receive-urge"))
+        using (WWW www = new WWW(gameServerUrl + "?r=site/receive-urge"))
         {
             urgeAuthorObject.GetComponent<Button>().onClick.RemoveListener(UrgeAuthorButtonClicked);
             urgeAuthorObject.GetComponent<Image>().color = Color.gray;
