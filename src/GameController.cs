@@ -106,10 +106,11 @@ public class GameController : MonoBehaviour
         if (isDebug)
             PlayerPrefs.DeleteAll();
         levelModelDics = new Dictionary<int, List<AutoLevelController.LevelModel>>();
-        // Only pools 0 and 1 exist, and StartThreadLoadLevel indexes them directly, so a mode
-        // number without a key here throws KeyNotFoundException.
+        // One pool per endless mode (0 easy, 1 hard, 2 limit time); StartThreadLoadLevel fills
+        // them by these keys.
         levelModelDics.Add(0, new List<AutoLevelController.LevelModel>());
         levelModelDics.Add(1, new List<AutoLevelController.LevelModel>());
+        levelModelDics.Add(2, new List<AutoLevelController.LevelModel>());
         InvokeRepeating("StartThreadLoadLevel", 0f, 0.5f);
         // Any stored value other than 0 counts as VIP; a VIP start needs a MainController in the
         // scene to hide the store button.
@@ -178,6 +179,7 @@ public class GameController : MonoBehaviour
         List<int> endlessModes = new List<int>();
         endlessModes.Add(0);
         endlessModes.Add(1);
+        endlessModes.Add(2);
         foreach (int endlessMode in endlessModes)
         {
             // A pool is refilled while it holds fewer than 3 generated levels. The flag is set

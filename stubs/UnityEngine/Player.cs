@@ -59,6 +59,16 @@ namespace UnityEngine
         internal static bool mouseHeld;
         internal static bool escapeDown;
 
+        /// <summary>As in the engine, an exception that no thread of the game catches is logged and the game goes on.</summary>
+        static Player()
+        {
+            System.Runtime.ExceptionServices.ExceptionHandling.SetUnhandledExceptionHandler(e =>
+            {
+                Report(e);
+                return true;
+            });
+        }
+
         /// <summary>Where the console and the screen are written.</summary>
         public static TextWriter Output = System.Console.Out;
 
