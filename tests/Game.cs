@@ -112,6 +112,18 @@ public sealed class Game : IDisposable
         }
     }
 
+    /// <summary>The screen once the condition holds, letting the game run up to ten seconds for it.</summary>
+    public List<string> WaitFor(Func<List<string>, bool> condition)
+    {
+        List<string> screen = Show();
+        for (int tries = 0; tries < 100 && !condition(screen); tries++)
+        {
+            Send("wait 0.1");
+            screen = Show();
+        }
+        return screen;
+    }
+
     public static bool Has(List<string> screen, string path, string text = null)
     {
         return screen.Any(line => line.StartsWith(path + " ") && (text == null || line.Contains("\"" + text + "\"")));

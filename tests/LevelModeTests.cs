@@ -227,7 +227,8 @@ public class LevelModeTests
         string prefs = Game.NewPrefs(true);
         using (Game game = new Game(prefs))
         {
-            game.Send("wait 0.5", "tap OK", "tap Level Mode", "tap 1");
+            game.WaitFor(s => Game.Has(s, "Canvas/DailyBonusWindow/OKButton"));
+            game.Send("tap OK", "tap Level Mode", "tap 1");
             game.Trace();
             game.Send("wait 0.4", "tap Next", "tap HintButton", "tap Buy answer");
             Assert.True(Game.Has(game.Show(), "GameScene/Coins", "7"));

@@ -10,8 +10,8 @@ public class ServicesTests
     {
         using (Game game = new Game(Game.NewPrefs(false, "CoinsNumber=5")))
         {
-            game.Send("wait 1.2");
-            string button = game.Show().Single(line => line.StartsWith("Canvas/Menu/WatchAdButton "));
+            string button = game.WaitFor(s => s.Any(line => line.StartsWith("Canvas/Menu/WatchAdButton ") && line.Contains("#B09AED")))
+                .Single(line => line.StartsWith("Canvas/Menu/WatchAdButton "));
             Assert.Contains("colour #B09AED scale 1.", button);
             game.Send("tap WatchAdButton");
             Assert.True(Game.Has(game.Show(), "Canvas/Menu/Coins", "15"));
@@ -32,8 +32,7 @@ public class ServicesTests
         string prefs = Game.NewPrefs(true, "CoinsNumber=3");
         using (Game game = new Game(prefs))
         {
-            game.Send("wait 0.5");
-            List<string> screen = game.Show();
+            List<string> screen = game.WaitFor(s => Game.Has(s, "Canvas/DailyBonusWindow/OKButton"));
             Assert.True(Game.Has(screen, "Canvas/DailyBonusWindow/OKButton"));
             Assert.True(Game.Has(screen, "Canvas/Menu/Coins", "13"));
             game.Send("tap OK");
@@ -42,7 +41,7 @@ public class ServicesTests
         }
         using (Game game = new Game(prefs))
         {
-            game.Send("wait 0.5");
+            game.Send("wait 1");
             List<string> screen = game.Show();
             Assert.False(Game.Has(screen, "Canvas/DailyBonusWindow/OKButton"));
             Assert.True(Game.Has(screen, "Canvas/Menu/Coins", "13"));
@@ -94,10 +93,9 @@ public class ServicesTests
     {
         using (Game game = new Game(Game.NewPrefs(false), 41))
         {
-            game.Send("wait 0.3");
-            Assert.True(Game.Has(game.Show(), "Canvas/Menu/UrgeAuthor/UrgeCount", "41 Times"));
-            game.Send("tap Urge the author", "wait 0.3");
-            List<string> screen = game.Show();
+            Assert.True(Game.Has(game.WaitFor(s => Game.Has(s, "Canvas/Menu/UrgeAuthor/UrgeCount", "41 Times")), "Canvas/Menu/UrgeAuthor/UrgeCount", "41 Times"));
+            game.Send("tap Urge the author");
+            List<string> screen = game.WaitFor(s => game.Server.UrgeCount == 42);
             Assert.True(Game.Has(screen, "Canvas/Menu/UrgeAuthor/UrgeCount", "42 Times"));
             Assert.Contains(screen, line => line.StartsWith("Canvas/Menu/UrgeAuthor/UrgeAuthorButton ") && line.Contains("colour #808080"));
             Assert.Equal(42, game.Server.UrgeCount);

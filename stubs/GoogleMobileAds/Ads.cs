@@ -55,20 +55,18 @@ namespace GoogleMobileAds.Api
         }
     }
 
-    public class RewardBasedVideoAd
+    /// <summary>What the rewarded video and the interstitial share: loading, and the events around showing.</summary>
+    public abstract class FullScreenAd
     {
-        public static readonly RewardBasedVideoAd Instance = new RewardBasedVideoAd();
         private bool loaded;
 
         public event EventHandler<EventArgs> OnAdLoaded;
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
         public event EventHandler<EventArgs> OnAdOpening;
-        public event EventHandler<EventArgs> OnAdStarted;
-        public event EventHandler<Reward> OnAdRewarded;
         public event EventHandler<EventArgs> OnAdClosed;
         public event EventHandler<EventArgs> OnAdLeavingApplication;
 
-        public void LoadAd(AdRequest request, string adUnitId)
+        protected void Load()
         {
             loaded = true;
             OnAdLoaded?.Invoke(this, EventArgs.Empty);
@@ -79,56 +77,58 @@ namespace GoogleMobileAds.Api
             return loaded;
         }
 
-        /// <summary>The unit's reward is 10 coins.</summary>
+        /// <summary>A loaded ad opens, plays, closes and is no longer loaded.</summary>
         public void Show()
         {
             if (loaded)
             {
                 loaded = false;
                 OnAdOpening?.Invoke(this, EventArgs.Empty);
-                OnAdStarted?.Invoke(this, EventArgs.Empty);
-                OnAdRewarded?.Invoke(this, new Reward { Type = "coins", Amount = 10 });
+                Play();
                 OnAdClosed?.Invoke(this, EventArgs.Empty);
             }
         }
+
+        protected abstract void Play();
     }
 
-    public class InterstitialAd
+    public class RewardBasedVideoAd : FullScreenAd
+    {
+        public static readonly RewardBasedVideoAd Instance = new RewardBasedVideoAd();
+
+        public event EventHandler<EventArgs> OnAdStarted;
+        public event EventHandler<Reward> OnAdRewarded;
+
+        public void LoadAd(AdRequest request, string adUnitId)
+        {
+            Load();
+        }
+
+        /// <summary>The unit's reward is 10 coins.</summary>
+        protected override void Play()
+        {
+            OnAdStarted?.Invoke(this, EventArgs.Empty);
+            OnAdRewarded?.Invoke(this, new Reward { Type = "coins", Amount = 10 });
+        }
+    }
+
+    public class InterstitialAd : FullScreenAd
     {
         private readonly string adUnitId;
-        private bool loaded;
 
         public InterstitialAd(string adUnitId)
         {
             this.adUnitId = adUnitId;
         }
 
-        public event EventHandler<EventArgs> OnAdLoaded;
-        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
-        public event EventHandler<EventArgs> OnAdOpening;
-        public event EventHandler<EventArgs> OnAdClosed;
-        public event EventHandler<EventArgs> OnAdLeavingApplication;
-
         public void LoadAd(AdRequest request)
         {
-            loaded = true;
-            OnAdLoaded?.Invoke(this, EventArgs.Empty);
+            Load();
         }
 
-        public bool IsLoaded()
+        protected override void Play()
         {
-            return loaded;
-        }
-
-        public void Show()
-        {
-            if (loaded)
-            {
-                loaded = false;
-                Debug.Log("Ads: interstitial " + adUnitId + " shown");
-                OnAdOpening?.Invoke(this, EventArgs.Empty);
-                OnAdClosed?.Invoke(this, EventArgs.Empty);
-            }
+            Debug.Log("Ads: interstitial " + adUnitId + " shown");
         }
     }
 

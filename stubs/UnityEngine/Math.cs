@@ -20,11 +20,6 @@ namespace UnityEngine
         {
             return new Vector3(v.x, v.y, 0);
         }
-
-        public override string ToString()
-        {
-            return "(" + x + ", " + y + ")";
-        }
     }
 
     public struct Vector3
@@ -41,21 +36,14 @@ namespace UnityEngine
         }
 
         public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
-
-        public override string ToString()
-        {
-            return "(" + x + ", " + y + ", " + z + ")";
-        }
     }
 
-    /// <summary>Rotations are kept but never applied: the game places everything unrotated.</summary>
+    /// <summary>Rotations are never applied: the game places everything unrotated.</summary>
     public struct Quaternion
     {
-        public Vector3 eulerAngles;
-
         public static Quaternion Euler(Vector3 euler)
         {
-            return new Quaternion { eulerAngles = euler };
+            return new Quaternion();
         }
     }
 
@@ -64,14 +52,12 @@ namespace UnityEngine
         public float r;
         public float g;
         public float b;
-        public float a;
 
         public Color(float r, float g, float b)
         {
             this.r = r;
             this.g = g;
             this.b = b;
-            a = 1f;
         }
 
         public static Color white { get { return new Color(1f, 1f, 1f); } }
@@ -86,7 +72,6 @@ namespace UnityEngine
     public struct Rect
     {
         public float width { get; set; }
-        public float height { get; set; }
     }
 
     public static class Mathf
@@ -122,13 +107,8 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)]
     public class RangeAttribute : Attribute
     {
-        public readonly float min;
-        public readonly float max;
-
         public RangeAttribute(float min, float max)
         {
-            this.min = min;
-            this.max = max;
         }
     }
 }

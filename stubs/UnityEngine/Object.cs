@@ -445,7 +445,7 @@ namespace UnityEngine
 
         public Rect rect
         {
-            get { return new Rect { width = m_SizeDelta.x, height = m_SizeDelta.y }; }
+            get { return new Rect { width = m_SizeDelta.x }; }
         }
     }
 }
