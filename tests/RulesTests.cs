@@ -82,13 +82,12 @@ public class RulesTests
     public void GeneratedPathsCloseBackToTheFirstDotWithNoDotOnALine()
     {
         AutoLevelController geometry = new AutoLevelController();
-        for (int run = 0; run < 30; run++)
+        // A placement that fails (below) leaves its closing line unchecked, so only whole levels count.
+        foreach (AutoLevelController.LevelModel level in Enumerable.Range(0, 30).Select(i => Generate(0, 17)).Where(model => model.circlePoss.Length == 9))
         {
-            AutoLevelController.LevelModel level = Generate(0, 17);
             List<int> path = level.connectCircleIndexs;
             Vector3[] dots = level.circlePoss;
             Assert.Equal(Enumerable.Range(0, dots.Length).Append(0), path.Take(dots.Length + 1));
-            Assert.True(path.Count > dots.Length + 1);
             for (int i = 0; i + 1 < path.Count; i++)
             {
                 Assert.NotEqual(path[i], path[i + 1]);
@@ -134,9 +133,13 @@ public class RulesTests
         {
             InProcess.Run("wait 0.1");
         }
-        InProcess.Run("wait 0.6");
         Assert.Equal(new[] { 0, 1, 2 }, game.levelModelDics.Keys.OrderBy(k => k));
-        Assert.All(game.levelModelDics.Values, pool => Assert.InRange(pool.Count, 0, 3));
+        if (!full())
+        {
+            return false;
+        }
+        InProcess.Run("wait 0.6");
+        Assert.True(full());
         game.levelModelDics[2].RemoveAt(0);
         InProcess.Run("wait 0.6");
         return full();

@@ -32,7 +32,7 @@ public class ServicesTests
         string prefs = Game.NewPrefs(true, "CoinsNumber=3");
         using (Game game = new Game(prefs))
         {
-            List<string> screen = game.WaitFor(s => Game.Has(s, "Canvas/DailyBonusWindow/OKButton"));
+            List<string> screen = game.WaitFor(s => Game.Has(s, "Canvas/DailyBonusWindow/OKButton") && Game.Has(s, "Canvas/Menu/Coins", "13"));
             Assert.True(Game.Has(screen, "Canvas/DailyBonusWindow/OKButton"));
             Assert.True(Game.Has(screen, "Canvas/Menu/Coins", "13"));
             game.Send("tap OK");
