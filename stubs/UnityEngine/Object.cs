@@ -249,7 +249,7 @@ namespace UnityEngine
             return (T)AddComponent(typeof(T));
         }
 
-        public Component AddComponent(Type type)
+        internal Component AddComponent(Type type)
         {
             Component component = (Component)Activator.CreateInstance(type);
             Attach(component);
@@ -275,7 +275,6 @@ namespace UnityEngine
         public override string name
         {
             get { return gameObject.name; }
-            set { gameObject.name = value; }
         }
 
         public T GetComponent<T>()

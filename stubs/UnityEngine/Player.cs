@@ -601,7 +601,7 @@ namespace UnityEngine
         }
 
         /// <summary>The text screen: each visible object with a text, a button, a collider or a line.</summary>
-        public static List<string> Show()
+        private static List<string> Show()
         {
             List<string> lines = new List<string>();
             foreach (GameObject go in VisibleObjects())
