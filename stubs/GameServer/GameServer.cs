@@ -53,8 +53,15 @@ namespace GameServer
                 string answer = Answer(context.Request.Url.AbsolutePath, context.Request.QueryString["r"]);
                 context.Response.StatusCode = answer == null ? 404 : 200;
                 byte[] body = Encoding.UTF8.GetBytes(answer ?? "not found");
-                context.Response.OutputStream.Write(body, 0, body.Length);
-                context.Response.Close();
+                try
+                {
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                }
+                catch (Exception)
+                {
+                    // The game went away before its answer did.
+                }
             }
         }
 
