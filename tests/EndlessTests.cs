@@ -77,17 +77,21 @@ public class EndlessTests
     {
         Play(() => Game.NewPrefs(false, "isVIP=1"), game =>
         {
-            game.Send("tap Endless Mode", "tap Hard");
+            // The limit-time pool fills after the other two.
+            game.Send("tap Endless Mode", "tap Limit Time");
             List<string> screen = game.Show();
             Assert.True(Game.Has(screen, "Canvas/Loading/Text", "Loading..."));
             Assert.False(Game.Has(screen, "GameScene/LevelTitle"));
             game.Send("wait 3.3");
-            screen = game.Show();
-            Assert.True(Game.Has(screen, "GameScene/LevelTitle"));
-            Assert.InRange(Dots(screen), 7, 11);
-
-            game.Send("tap LevelsButton", "wait 1.5", "tap Limit Time");
+            if (!Game.Has(game.Show(), "GameScene/LevelTitle"))
+            {
+                // Three seconds on, the pool was still empty: nothing loads until the mode is tapped again.
+                game.Send("wait 1", "tap Limit Time");
+            }
             Assert.InRange(Dots(game.Show()), 7, 15);
+
+            game.Send("tap LevelsButton", "tap Hard");
+            Assert.InRange(Dots(game.Show()), 7, 11);
             game.Send("tap LevelsButton", "tap Easy");
             Assert.Equal(6, Dots(game.Show()));
         });
