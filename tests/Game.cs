@@ -141,13 +141,20 @@ public sealed class Game : IDisposable
         return Regex.Match(line, "\"(.*)\"").Groups[1].Value;
     }
 
+    /// <summary>The screen points of the objects at that path: a line's points, else the objects' own positions.</summary>
+    public static List<string> Points(List<string> screen, string path)
+    {
+        return screen.Where(line => line.StartsWith(path + " ")).SelectMany(line =>
+            Regex.Matches(line, @"\((-?\d+), (-?\d+)\)").Skip(path.EndsWith("Line") ? 1 : 0)
+                .Select(m => m.Groups[1].Value + " " + m.Groups[2].Value)).ToList();
+    }
+
     /// <summary>Presses the first dot of the level's first line and drags along every line in turn.</summary>
     public void Trace()
     {
-        List<string[]> lines = Show().Where(line => line.StartsWith("Level(Clone)/Line ")).Select(line =>
-            Regex.Matches(line, @"\((-?\d+), (-?\d+)\)").Skip(1).Select(m => m.Groups[1].Value + " " + m.Groups[2].Value).ToArray()).ToList();
-        Send("press " + lines[0][0]);
-        Send(lines.Select(points => "drag " + points[1]).ToArray());
+        List<string> points = Points(Show(), "Level(Clone)/Line");
+        Send("press " + points[0]);
+        Send(points.Where((point, i) => i % 2 == 1).Select(point => "drag " + point).ToArray());
         Send("release");
     }
 

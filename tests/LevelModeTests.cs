@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>The jobs of the menu, the level chooser and the fixed levels, driven as a player drives them.</summary>
@@ -9,13 +8,6 @@ public class LevelModeTests
     private static int Connected(List<string> screen)
     {
         return Game.Count(screen, "Level(Clone)/ConnectedLine");
-    }
-
-    private static List<string> Points(List<string> screen, string path)
-    {
-        return screen.Where(line => line.StartsWith(path + " ")).SelectMany(line =>
-            Regex.Matches(line, @"\((-?\d+), (-?\d+)\)").Skip(path.EndsWith("Line") ? 1 : 0)
-                .Select(m => m.Groups[1].Value + " " + m.Groups[2].Value)).ToList();
     }
 
     [Fact]
@@ -44,10 +36,10 @@ public class LevelModeTests
             List<string> screen = game.Show();
             Assert.Equal(25, screen.Count(line => line.Contains("/Page1/LevelChooseButton(Clone) [button]")));
             Assert.Equal(25, screen.Count(line => line.Contains("/Page2/LevelChooseButton(Clone) [button]")));
-            string three = Points(screen, "Canvas/LevelChoose/Scroll/ScrollView/Page1/LevelChooseButton(Clone)/Text")
+            string three = Game.Points(screen, "Canvas/LevelChoose/Scroll/ScrollView/Page1/LevelChooseButton(Clone)/Text")
                 [screen.Where(line => line.Contains("LevelChooseButton(Clone)/Text ")).ToList().FindIndex(line => line.Contains("\"3\""))];
             string[] xy = three.Split(' ');
-            Assert.Equal(new[] { xy[0] + " " + (int.Parse(xy[1]) - 30) }, Points(screen, "Canvas/LevelChoose/Scroll/ScrollView/Page1/LevelChooseButton(Clone)/LevelQues"));
+            Assert.Equal(new[] { xy[0] + " " + (int.Parse(xy[1]) - 30) }, Game.Points(screen, "Canvas/LevelChoose/Scroll/ScrollView/Page1/LevelChooseButton(Clone)/LevelQues"));
             Assert.Equal(47, screen.Count(line => line.Contains("/LevelLock \"locked\"")));
 
             game.Send("tap 5");
@@ -77,14 +69,14 @@ public class LevelModeTests
             game.Send("wait 0.4", "tap Next");
             screen = game.Show();
             Assert.True(Game.Has(screen, "GameScene/LevelTitle", "level 2"));
-            List<string> lines = Points(screen, "Level(Clone)/Line");
+            List<string> lines = Game.Points(screen, "Level(Clone)/Line");
             HashSet<string> joined = new HashSet<string>();
             for (int i = 0; i < lines.Count; i += 2)
             {
                 joined.Add(lines[i] + "|" + lines[i + 1]);
                 joined.Add(lines[i + 1] + "|" + lines[i]);
             }
-            List<string> dots = Points(screen, "Level(Clone)/Circle(Clone)");
+            List<string> dots = Game.Points(screen, "Level(Clone)/Circle(Clone)");
             string[] apart = dots.SelectMany(a => dots.Select(b => new[] { a, b })).First(pair => pair[0] != pair[1] && !joined.Contains(pair[0] + "|" + pair[1]));
             game.Send("press " + apart[0], "drag " + apart[1], "release");
             Assert.Equal(0, Connected(game.Show()));
@@ -150,7 +142,7 @@ public class LevelModeTests
         using (Game game = new Game(Game.NewPrefs(false, "clearLevelIndex=3")))
         {
             game.Send("tap Level Mode", "tap 2");
-            List<string> lines = Points(game.Show(), "Level(Clone)/Line");
+            List<string> lines = Game.Points(game.Show(), "Level(Clone)/Line");
             game.Send("press " + lines[0], "drag " + lines[1], "drag " + lines[3], "release");
             Assert.Equal(2, Connected(game.Show()));
             game.Send("tap UndoButton");

@@ -98,29 +98,33 @@ namespace UnityEngine
 
         public static int GetInt(string key, int defaultValue)
         {
-            lock (gate)
-            {
-                return Values.TryGetValue(key, out object value) && value is int number ? number : defaultValue;
-            }
+            return Get(key, defaultValue);
         }
 
         public static void SetInt(string key, int value)
         {
-            lock (gate)
-            {
-                Values[key] = value;
-            }
+            Set(key, value);
         }
 
         public static string GetString(string key, string defaultValue)
         {
-            lock (gate)
-            {
-                return Values.TryGetValue(key, out object value) && value is string text ? text : defaultValue;
-            }
+            return Get(key, defaultValue);
         }
 
         public static void SetString(string key, string value)
+        {
+            Set(key, value);
+        }
+
+        private static T Get<T>(string key, T defaultValue)
+        {
+            lock (gate)
+            {
+                return Values.TryGetValue(key, out object value) && value is T found ? found : defaultValue;
+            }
+        }
+
+        private static void Set(string key, object value)
         {
             lock (gate)
             {
