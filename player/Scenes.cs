@@ -174,7 +174,7 @@ public static class Scenes
         GameObject buyAnswer = Window("BuyAnswerWindow", canvas, "Buy the answer for 5 coins?", typeof(BuyAnswerController));
         buyAnswer.GetComponent<BuyAnswerController>().buyAnswerButton = Button("BuyButton", buyAnswer, 0, 0, "Buy answer");
         buyAnswer.GetComponent<BuyAnswerController>().cancelButton = Button("CancelButton", buyAnswer, 0, -150, "Cancel");
-        GameObject resetLevel = Window("ResetLevelWindow", canvas, "Reset this mode for 5 coins?", typeof(ResetLevelController));
+        GameObject resetLevel = Window("ResetLevelWindow", canvas, "Reset this mode? You need at least 5 coins; none are spent.", typeof(ResetLevelController));
         resetLevel.GetComponent<ResetLevelController>().resetButton = Button("ResetButton", resetLevel, 0, 0, "Reset");
         resetLevel.GetComponent<ResetLevelController>().cancelButton = Button("CancelButton", resetLevel, 0, -150, "Cancel");
         GameObject watchAdVideo = Window("WatchAdVideoWindow", canvas, "Watch a video for 10 coins?", typeof(WatchAdVideoController));

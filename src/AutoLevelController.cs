@@ -76,6 +76,12 @@ public class AutoLevelController : BaseLevelController
             int maxTryFindPointCount = 5;
             for (int i = 0; i < levelModel.circlePoss.Length; i++)
             {
+                // The node before used up the last range of an axis: placement stops as below.
+                if (rangeXs.Count == 0 || rangeYs.Count == 0)
+                {
+                    Debug.LogWarning("查找失败");
+                    break;
+                }
                 int rangeXIndex = 0;
                 int rangeYIndex = 0;
                 levelModel.circlePoss[i] = new Vector3(0, 0, GameController.circleZ);

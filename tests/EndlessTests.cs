@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using Xunit;
@@ -11,32 +10,10 @@ public class EndlessTests
         return Game.Count(screen, "Level(Clone)/Circle(Clone)");
     }
 
-    /// <summary>
-    /// Plays a session; the generator's known fault (a placement that runs out of ranges) stops the
-    /// game's pools for good, so a session that met it is played again.
-    /// </summary>
-    private static void Play(Func<string> prefs, Action<Game> session)
-    {
-        for (int attempt = 1; ; attempt++)
-        {
-            using (Game game = new Game(prefs()))
-            {
-                try
-                {
-                    session(game);
-                    return;
-                }
-                catch (Exception) when (attempt < 4 && game.Console.Any(line => line.StartsWith("ArgumentOutOfRangeException")))
-                {
-                }
-            }
-        }
-    }
-
     [Fact]
     public void AModeIsBoughtForFiveCoinsThenLoadsLevelsAndSavesItsProgress()
     {
-        Play(() => Game.NewPrefs(false, "CoinsNumber=7", "currentHardEndlessLevelIndex=2"), game =>
+        using (Game game = new Game(Game.NewPrefs(false, "CoinsNumber=7", "currentHardEndlessLevelIndex=2")))
         {
             game.Send("wait 0.5", "tap Endless Mode");
             List<string> screen = game.Show();
@@ -69,24 +46,27 @@ public class EndlessTests
             Assert.Equal("1", saved["isHaveEasyEndless"]);
             Assert.Equal("1", saved["currentEasyEndlessLevelIndex"]);
             Assert.False(saved.ContainsKey("isHaveHardEndless"));
-        });
+        }
     }
 
     [Fact]
     public void EachModeLoadsItsOwnDotCountWithTheLoadingOverlayWhileItsPoolIsEmpty()
     {
-        Play(() => Game.NewPrefs(false, "isVIP=1"), game =>
+        using (Game game = new Game(Game.NewPrefs(false, "isVIP=1")))
         {
-            // The limit-time pool fills after the other two.
+            // The limit-time pool fills after the other two, unless the game started a worker for
+            // each mode in one tick (a worker may end before the loop reaches the next mode).
             game.Send("tap Endless Mode", "tap Limit Time");
             List<string> screen = game.Show();
-            Assert.True(Game.Has(screen, "Canvas/Loading/Text", "Loading..."));
-            Assert.False(Game.Has(screen, "GameScene/LevelTitle"));
-            game.Send("wait 3.3");
-            if (!Game.Has(game.Show(), "GameScene/LevelTitle"))
+            if (!Game.Has(screen, "GameScene/LevelTitle"))
             {
-                // Three seconds on, the pool was still empty: nothing loads until the mode is tapped again.
-                game.Send("wait 1", "tap Limit Time");
+                Assert.True(Game.Has(screen, "Canvas/Loading/Text", "Loading..."));
+                game.Send("wait 3.3");
+                if (!Game.Has(game.Show(), "GameScene/LevelTitle"))
+                {
+                    // Three seconds on, the pool was still empty: nothing loads until the mode is tapped again.
+                    game.Send("wait 1", "tap Limit Time");
+                }
             }
             Assert.InRange(Dots(game.Show()), 7, 15);
 
@@ -94,13 +74,13 @@ public class EndlessTests
             Assert.InRange(Dots(game.Show()), 7, 11);
             game.Send("tap LevelsButton", "tap Easy");
             Assert.Equal(6, Dots(game.Show()));
-        });
+        }
     }
 
     [Fact]
     public void AVipRefreshResetsTheModeAndLoadsANewLevelAfterThreeSeconds()
     {
-        Play(() => Game.NewPrefs(false, "isVIP=1", "currentEasyEndlessLevelIndex=4"), game =>
+        using (Game game = new Game(Game.NewPrefs(false, "isVIP=1", "currentEasyEndlessLevelIndex=4")))
         {
             game.Send("wait 1", "tap Endless Mode", "tap Easy");
             Assert.True(Game.Has(game.Show(), "GameScene/LevelTitle", "level 5"));
@@ -113,13 +93,13 @@ public class EndlessTests
             Assert.True(Game.Has(screen, "GameScene/LevelTitle", "level 1"));
             Assert.Equal(6, Dots(screen));
             Assert.Equal("1", game.Quit()["currentEasyEndlessLevelIndex"]);
-        });
+        }
     }
 
     [Fact]
     public void OthersRefreshThroughTheResetWindowWithFiveCoinsOrGetTheStore()
     {
-        Play(() => Game.NewPrefs(false, "isHaveEasyEndless=1", "CoinsNumber=5", "currentEasyEndlessLevelIndex=4"), game =>
+        using (Game game = new Game(Game.NewPrefs(false, "isHaveEasyEndless=1", "CoinsNumber=5", "currentEasyEndlessLevelIndex=4")))
         {
             game.Send("wait 1", "tap Endless Mode", "tap Easy", "tap RefreshLevelButton");
             Assert.True(Game.Has(game.Show(), "Canvas/ResetLevelWindow/ResetButton"));
@@ -128,13 +108,13 @@ public class EndlessTests
             Assert.False(Game.Has(screen, "Canvas/ResetLevelWindow/ResetButton"));
             Assert.True(Game.Has(screen, "GameScene/LevelTitle", "level 1"));
             Assert.True(Game.Has(screen, "GameScene/Coins", "5"));
-        });
-        Play(() => Game.NewPrefs(false, "isHaveEasyEndless=1", "CoinsNumber=4", "currentEasyEndlessLevelIndex=4"), game =>
+        }
+        using (Game game = new Game(Game.NewPrefs(false, "isHaveEasyEndless=1", "CoinsNumber=4", "currentEasyEndlessLevelIndex=4")))
         {
             game.Send("wait 1", "tap Endless Mode", "tap Easy", "tap RefreshLevelButton", "tap Reset");
             List<string> screen = game.Show();
             Assert.True(Game.Has(screen, "Canvas/StoreWindow/CloseButton"));
             Assert.True(Game.Has(screen, "GameScene/LevelTitle", "level 5"));
-        });
+        }
     }
 }

@@ -13,24 +13,6 @@ public class RulesTests
         InProcess.Start();
     }
 
-    /// <summary>
-    /// A generated level; placement throws when one axis has no range left (a fault of the
-    /// generator, which the game's worker thread dies of), and then another is generated.
-    /// </summary>
-    private static AutoLevelController.LevelModel Generate(int mode, int index)
-    {
-        while (true)
-        {
-            try
-            {
-                return AutoLevelController.LevelModel.InsModel(mode, index);
-            }
-            catch (ArgumentOutOfRangeException)
-            {
-            }
-        }
-    }
-
     [Fact]
     public void UtilSavesIntListsAndReadsBoolsWithTheirDefault()
     {
@@ -66,16 +48,16 @@ public class RulesTests
     [Fact]
     public void GeneratedLevelsHaveTheirModesDotCounts()
     {
-        Assert.Equal(6, Generate(0, 0).circlePoss.Length);
-        Assert.Equal(9, Generate(0, 17).circlePoss.Length);
-        Assert.InRange(Generate(0, 100).circlePoss.Length, 1, 11);
-        List<int> hard = Enumerable.Range(0, 10).Select(i => Generate(1, 0).circlePoss.Length).ToList();
+        Assert.Equal(6, AutoLevelController.LevelModel.InsModel(0, 0).circlePoss.Length);
+        Assert.Equal(9, AutoLevelController.LevelModel.InsModel(0, 17).circlePoss.Length);
+        Assert.InRange(AutoLevelController.LevelModel.InsModel(0, 100).circlePoss.Length, 1, 11);
+        List<int> hard = Enumerable.Range(0, 10).Select(i => AutoLevelController.LevelModel.InsModel(1, 0).circlePoss.Length).ToList();
         Assert.All(hard, n => Assert.InRange(n, 7, 11));
         Assert.Contains(11, hard);
-        List<int> limitTime = Enumerable.Range(0, 60).Select(i => Generate(2, 0).circlePoss.Length).ToList();
+        List<int> limitTime = Enumerable.Range(0, 60).Select(i => AutoLevelController.LevelModel.InsModel(2, 0).circlePoss.Length).ToList();
         Assert.All(limitTime, n => Assert.InRange(n, 7, 15));
         Assert.Contains(limitTime, n => n >= 13);
-        Assert.Empty(Generate(3, 0).circlePoss);
+        Assert.Empty(AutoLevelController.LevelModel.InsModel(3, 0).circlePoss);
     }
 
     [Fact]
@@ -83,7 +65,7 @@ public class RulesTests
     {
         AutoLevelController geometry = new AutoLevelController();
         // A placement that fails (below) leaves its closing line unchecked, so only whole levels count.
-        foreach (AutoLevelController.LevelModel level in Enumerable.Range(0, 30).Select(i => Generate(0, 17)).Where(model => model.circlePoss.Length == 9))
+        foreach (AutoLevelController.LevelModel level in Enumerable.Range(0, 30).Select(i => AutoLevelController.LevelModel.InsModel(0, 17)).Where(model => model.circlePoss.Length == 9))
         {
             List<int> path = level.connectCircleIndexs;
             Vector3[] dots = level.circlePoss;
@@ -105,7 +87,7 @@ public class RulesTests
     [Fact]
     public void AFailedPlacementKeepsOnlyTheDotsFound()
     {
-        AutoLevelController.LevelModel level = Enumerable.Range(0, 200).Select(i => Generate(1, 30)).First(model => model.circlePoss.Length < 16);
+        AutoLevelController.LevelModel level = Enumerable.Range(0, 200).Select(i => AutoLevelController.LevelModel.InsModel(1, 30)).ToList().First(model => model.circlePoss.Length < 16);
         Assert.DoesNotContain(new Vector3(0, 0, GameController.circleZ), level.circlePoss);
         Assert.All(level.connectCircleIndexs, index => Assert.InRange(index, 0, level.circlePoss.Length - 1));
         Assert.Equal(0, level.connectCircleIndexs[level.circlePoss.Length]);
@@ -113,16 +95,6 @@ public class RulesTests
 
     [Fact]
     public void PoolsFillToThreeLevelsForEveryModeAndRefill()
-    {
-        for (int attempt = 1; !PoolsFillAndRefill(); attempt++)
-        {
-            // Only the generator's fault (above), which stops the refilling for good, earns a new start.
-            Assert.True(attempt < 5 && Player.ConsoleLines.Any(line => line.StartsWith("ArgumentOutOfRangeException")));
-            InProcess.Start();
-        }
-    }
-
-    private static bool PoolsFillAndRefill()
     {
         GameObject title = new GameObject("LevelTitle", typeof(TextMesh));
         title.GetComponent<TextMesh>().text = "level 1";
@@ -134,14 +106,11 @@ public class RulesTests
             InProcess.Run("wait 0.1");
         }
         Assert.Equal(new[] { 0, 1, 2 }, game.levelModelDics.Keys.OrderBy(k => k));
-        if (!full())
-        {
-            return false;
-        }
+        Assert.True(full());
         InProcess.Run("wait 0.6");
         Assert.True(full());
         game.levelModelDics[2].RemoveAt(0);
         InProcess.Run("wait 0.6");
-        return full();
+        Assert.True(full());
     }
 }

@@ -50,17 +50,17 @@ namespace GameServer
                 {
                     return;
                 }
-                string answer = Answer(context.Request.Url.AbsolutePath, context.Request.QueryString["r"]);
-                context.Response.StatusCode = answer == null ? 404 : 200;
-                byte[] body = Encoding.UTF8.GetBytes(answer ?? "not found");
                 try
                 {
+                    string answer = Answer(context.Request.Url.AbsolutePath, context.Request.QueryString["r"]);
+                    byte[] body = Encoding.UTF8.GetBytes(answer ?? "not found");
+                    context.Response.StatusCode = answer == null ? 404 : 200;
                     context.Response.OutputStream.Write(body, 0, body.Length);
                     context.Response.Close();
                 }
                 catch (Exception)
                 {
-                    // The game went away before its answer did.
+                    // The game, or the server's Stop, went away before the answer did.
                 }
             }
         }

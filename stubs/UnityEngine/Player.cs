@@ -508,7 +508,14 @@ namespace UnityEngine
             }
             else if (found.transform is RectTransform && found.GetComponent<Button>() != null)
             {
-                found.GetComponent<Button>().onClick.Invoke();
+                try
+                {
+                    found.GetComponent<Button>().onClick.Invoke();
+                }
+                catch (Exception e)
+                {
+                    Report(e);
+                }
             }
             else if (found.GetComponent<Collider>() != null)
             {
