@@ -141,9 +141,10 @@ public class AdvertisingAllianceController : MonoBehaviour {
     {
         if (!GameController.isVIP)
         {
+            // Follows the poll; in debug builds nothing polls, so the buttons stay shown.
             foreach (GameObject rewardVideoAdButton in rewardVideoAdButtons)
             {
-                rewardVideoAdButton.SetActive(true);
+                rewardVideoAdButton.SetActive(isLoadedVideoAd || GameController.isDebug);
             }
 
             // Each entry should carry a Text or a TextMesh. An entry with neither is skipped.

@@ -16,8 +16,8 @@ public partial class BaseLevelController {
     protected void PseudoCircles(params int[] ts) {
 		pseudoLineModels = new LineModel[ts.Length/2 -1];
 		for (int i = 0; i < ts.Length / 2 -1; i++) {
-			int j1 = ts [iMod(i*2)];
-			int j2 = ts [iMod(i*2+1)];
+			int j1 = iMod(ts [i*2]);
+			int j2 = iMod(ts [i*2+1]);
 			Vector3 p1 = circlePoss [j1];
 			Vector3 p2 = circlePoss [j2];
 			pseudoLineModels [i] = LineModel.GetLineModel (p1, p2);

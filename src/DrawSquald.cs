@@ -161,7 +161,7 @@ public class DrawSquald : MaskableGraphic
                 //小さい円を見えないポリゴンを作る
                 UIVertex v;
                 v = new UIVertex();
-                v.color = color;
+                v.color = Color.clear;
                 v.position = Vector2.zero;
                 v.uv0 = new Vector2(0, 0);
                 vh.AddVert(v);

@@ -78,19 +78,21 @@ public class LevelController : MonoBehaviour
     public void AutoComplineOneCircle()
     {
         // compIndex is reset so a later run starts over.
-        if (compIndex >= GameController.GetGameController().currentLevelController.lineModels.Length)
+        if (compIndex > GameController.GetGameController().currentLevelController.lineModels.Length)
         {
             compIndex = 1;
             CancelInvoke();
             return;
         }
         // The first step also presses the left end of line 0 to start the chain; each step then
-        // presses the next line's left end, one per second.
+        // presses the next line's left end, one per second, and the last step the last line's
+        // right end.
         if (compIndex == 1)
         {
             FindCircle(GameController.GetGameController().currentLevelController.circles, GameController.GetGameController().currentLevelController.lineModels[0].leftPostion).GetComponent<CircleController>().MouseDown();
         }
-        FindCircle(GameController.GetGameController().currentLevelController.circles, GameController.GetGameController().currentLevelController.lineModels[compIndex].leftPostion).GetComponent<CircleController>().MouseDown();
+        LineModel[] lineModels = GameController.GetGameController().currentLevelController.lineModels;
+        FindCircle(GameController.GetGameController().currentLevelController.circles, compIndex < lineModels.Length ? lineModels[compIndex].leftPostion : lineModels[compIndex - 1].rightPostion).GetComponent<CircleController>().MouseDown();
         compIndex++;
     }
 

@@ -18,11 +18,11 @@ public class LevelFifteenthController : BaseLevelController
         circlePoss = new Vector3[8];
         // Points 0 and 4 lie on the x axis at ±0.707r.
         circlePoss[0] = new Vector3(radius * Mathf.Sin(Mathf.PI * 0.25f), 0, GameController.circleZ);
-        // The bracket is multiplied by radius again, so point 1 moves with the square of radius
-        // rather than linearly, unlike its neighbours.
-        circlePoss[1] = new Vector3((radius * Mathf.Sin(Mathf.PI * 60 / 180) + radius * 0.5f) * radius * Mathf.Sin(Mathf.PI * 0.25f), -(radius * Mathf.Sin(Mathf.PI * 60 / 180) + radius * 0.5f) * radius * Mathf.Cos(Mathf.PI * 0.25f), GameController.circleZ);
+        // The bracket, r sin 60° + 0.5r, is the distance of the apex of the equilateral triangle on
+        // 0-2 from the centre; points 1 and 3 lie that far out on the diagonals.
+        circlePoss[1] = new Vector3((radius * Mathf.Sin(Mathf.PI * 60 / 180) + radius * 0.5f) * Mathf.Sin(Mathf.PI * 0.25f), -(radius * Mathf.Sin(Mathf.PI * 60 / 180) + radius * 0.5f) * Mathf.Cos(Mathf.PI * 0.25f), GameController.circleZ);
         circlePoss[2] = new Vector3(0, -radius * Mathf.Cos(Mathf.PI * 0.25f), GameController.circleZ);
-        circlePoss[3] = new Vector3(-(radius * Mathf.Sin(Mathf.PI * 60 / 180) + radius * 0.5f) * radius * Mathf.Sin(Mathf.PI * 0.25f), -(radius * Mathf.Sin(Mathf.PI * 60 / 180) + radius * 0.5f) * radius * Mathf.Cos(Mathf.PI * 0.25f), GameController.circleZ);
+        circlePoss[3] = new Vector3(-(radius * Mathf.Sin(Mathf.PI * 60 / 180) + radius * 0.5f) * Mathf.Sin(Mathf.PI * 0.25f), -(radius * Mathf.Sin(Mathf.PI * 60 / 180) + radius * 0.5f) * Mathf.Cos(Mathf.PI * 0.25f), GameController.circleZ);
         circlePoss[4] = new Vector3(-radius * Mathf.Sin(Mathf.PI * 0.25f), 0, GameController.circleZ);
 
         // x = -0.707r + cos 75° r ≈ -0.448r and y = sin 75° r ≈ 0.966r. Point 7 mirrors this.

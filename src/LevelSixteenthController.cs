@@ -35,7 +35,7 @@ public class LevelSixteenthController : BaseLevelController
 
         // Fifteen indices describe one continuous path, and read as consecutive pairs they give
         // fourteen lines, the size of lineModels. Index 11 is visited twice and 1 closes the path.
-        int[] lineInts = new int[] { 11, 10, 9, 8, 7, 12, 5, 4, 3, 2, 1, 0, 11, 6, 1 };
+        int[] lineInts = new int[] { 11, 10, 9, 8, 7, 6, 5, 4, 3, 2, 1, 0, 11, 12, 1 };
         IntsToLineModels(lineInts);
 
         CompLine(levelController, levelIndex);

@@ -14,15 +14,13 @@ public class LevelTwelfthController : BaseLevelController
         lineModels = new LineModel[12];
         circlePoss = new Vector3[8];
         circlePoss[0] = new Vector3(radius * Mathf.Sin(45 * Mathf.PI / 180), radius * Mathf.Cos(45 * Mathf.PI / 180), GameController.circleZ);
-        // The x term multiplies radius twice, so this node's distance grows with the square of the
-        // scaled radius and with screen aspect.
-        circlePoss[1] = new Vector3(radius * Mathf.Cos(45 * Mathf.PI / 180) + radius * Mathf.Sin(45 * Mathf.PI / 180) * 2 * radius * Mathf.Tan(60 * Mathf.PI / 180), radius * Mathf.Sin(45 * Mathf.PI / 180) * 3, GameController.circleZ);
+        circlePoss[1] = new Vector3(radius * Mathf.Cos(45 * Mathf.PI / 180) + radius * Mathf.Sin(45 * Mathf.PI / 180) * 2 * Mathf.Tan(60 * Mathf.PI / 180), radius * Mathf.Sin(45 * Mathf.PI / 180) * 3, GameController.circleZ);
         circlePoss[2] = new Vector3(radius * Mathf.Sin(45 * Mathf.PI / 180), -radius * Mathf.Cos(45 * Mathf.PI / 180), GameController.circleZ);
-        circlePoss[3] = new Vector3(radius * Mathf.Sin(45 * Mathf.PI / 180) * 3, -(radius * Mathf.Cos(45 * Mathf.PI / 180) + radius * Mathf.Sin(45 * Mathf.PI / 180) * 2 * radius * Mathf.Tan(60 * Mathf.PI / 180)), GameController.circleZ);
+        circlePoss[3] = new Vector3(radius * Mathf.Sin(45 * Mathf.PI / 180) * 3, -(radius * Mathf.Cos(45 * Mathf.PI / 180) + radius * Mathf.Sin(45 * Mathf.PI / 180) * 2 * Mathf.Tan(60 * Mathf.PI / 180)), GameController.circleZ);
         circlePoss[4] = new Vector3(-radius * Mathf.Sin(45 * Mathf.PI / 180), -radius * Mathf.Cos(45 * Mathf.PI / 180), GameController.circleZ);
-        circlePoss[5] = new Vector3(-(radius * Mathf.Cos(45 * Mathf.PI / 180) + radius * Mathf.Sin(45 * Mathf.PI / 180) * 2 * radius * Mathf.Tan(60 * Mathf.PI / 180)), -radius * Mathf.Sin(45 * Mathf.PI / 180) * 3, GameController.circleZ);
+        circlePoss[5] = new Vector3(-(radius * Mathf.Cos(45 * Mathf.PI / 180) + radius * Mathf.Sin(45 * Mathf.PI / 180) * 2 * Mathf.Tan(60 * Mathf.PI / 180)), -radius * Mathf.Sin(45 * Mathf.PI / 180) * 3, GameController.circleZ);
         circlePoss[6] = new Vector3(-radius * Mathf.Sin(45 * Mathf.PI / 180), radius * Mathf.Cos(45 * Mathf.PI / 180), GameController.circleZ);
-        circlePoss[7] = new Vector3(-radius * Mathf.Sin(45 * Mathf.PI / 180) * 3, radius * Mathf.Cos(45 * Mathf.PI / 180) + radius * Mathf.Sin(45 * Mathf.PI / 180) * 2 * radius * Mathf.Tan(60 * Mathf.PI / 180), GameController.circleZ);
+        circlePoss[7] = new Vector3(-radius * Mathf.Sin(45 * Mathf.PI / 180) * 3, radius * Mathf.Cos(45 * Mathf.PI / 180) + radius * Mathf.Sin(45 * Mathf.PI / 180) * 2 * Mathf.Tan(60 * Mathf.PI / 180), GameController.circleZ);
         // Zero offset still lifts every node by 0.2.
         WholeDisplacement(0, 0);
         lineModels[0] = LineModel.GetLineModel(circlePoss[0], circlePoss[2]);

@@ -71,7 +71,7 @@ public class MainController : MonoBehaviour {
 		// Positions are scaled from a reference screen of 800x1280.
 		trans.position = new Vector3 (trans.position.x * Screen.width / 800, trans.position.y * Screen.height / 1280, trans.position.z);
 
-		trans.localScale = new Vector3 (trans.localScale.x * Screen.width / 800, trans.localScale.y * Screen.height / 1280, trans.position.z);
+		trans.localScale = new Vector3 (trans.localScale.x * Screen.width / 800, trans.localScale.y * Screen.height / 1280, trans.localScale.z);
 
 		gameObject.transform.position = trans.position;
     }

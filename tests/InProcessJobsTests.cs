@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using CompleteProject;
 using GameServer;
+using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using UnityEngine.UI;
@@ -46,6 +47,8 @@ public class InProcessJobsTests
         Assert.Equal(Color.white, band.vertices[1].color);
         Assert.Equal(new Color(1, 0, 0), band.vertices[2].color);
         Assert.Equal(-45, band.vertices[3].position.x, 3);
+        Assert.Equal(Vector3.zero, band.vertices[4].position);
+        Assert.Equal(0, band.vertices[4].color.a);
     }
 
     [Fact]
@@ -79,14 +82,33 @@ public class InProcessJobsTests
         Assert.Empty(Player.ConsoleLines);
     }
 
-    [Fact]
-    public void PaidPurchasesGiveCoinsAndRemoveAdsAndTheStoreButton()
+    /// <summary>The start's "Main" scene on a game server of its own, with today's bonus taken.</summary>
+    private static WebServer LoadMain()
     {
         WebServer server = new WebServer(0);
         Scenes.Register(server.Start());
         PlayerPrefs.SetInt(Game.Today, 1);
         Player.LoadScene("Main");
         Player.Frame();
+        return server;
+    }
+
+    [Fact]
+    public void RewardButtonsHideWhileNoVideoIsLoaded()
+    {
+        WebServer server = LoadMain();
+        AdvertisingAllianceController ads = UnityEngine.Object.FindObjectOfType<AdvertisingAllianceController>();
+        Assert.All(ads.rewardVideoAdButtons, button => Assert.True(button.activeSelf));
+        ads.rewardBasedVideo = new RewardBasedVideoAd();
+        InProcess.Run("wait 1.1");
+        Assert.All(ads.rewardVideoAdButtons, button => Assert.False(button.activeSelf));
+        server.Stop();
+    }
+
+    [Fact]
+    public void PaidPurchasesGiveCoinsAndRemoveAdsAndTheStoreButton()
+    {
+        WebServer server = LoadMain();
         InProcess.Run("tap Level Mode");
         InProcess.Run("tap 1");
         InProcess.Run("tap LevelsButton");

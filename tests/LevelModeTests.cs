@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Xunit;
@@ -8,6 +9,20 @@ public class LevelModeTests
     private static int Connected(List<string> screen)
     {
         return Game.Count(screen, "Level(Clone)/ConnectedLine");
+    }
+
+    /// <summary>The dots that the level's lines join to the given dot.</summary>
+    private static List<string> Joined(List<string> screen, string dot)
+    {
+        List<string> lines = Game.Points(screen, "Level(Clone)/Line");
+        return Enumerable.Range(0, lines.Count).Where(i => lines[i] == dot).Select(i => lines[i ^ 1]).ToList();
+    }
+
+    private static double Distance(string a, string b)
+    {
+        int[] p = a.Split(' ').Select(int.Parse).ToArray();
+        int[] q = b.Split(' ').Select(int.Parse).ToArray();
+        return Math.Sqrt((p[0] - q[0]) * (p[0] - q[0]) + (p[1] - q[1]) * (p[1] - q[1]));
     }
 
     [Fact]
@@ -91,6 +106,27 @@ public class LevelModeTests
             Dictionary<string, string> saved = game.Quit();
             Assert.Equal("3", saved["clearLevelIndex"]);
             Assert.Equal("3", saved["CoinsNumber"]);
+        }
+    }
+
+    [Fact]
+    public void FiguresJoinTheDotsTheirShapesNeed()
+    {
+        using (Game game = new Game(Game.NewPrefs(false, "clearLevelIndex=17")))
+        {
+            game.Send("tap Level Mode", "tap 15");
+            List<string> screen = game.Show();
+            string apex = Game.Points(screen, "Level(Clone)/Circle(Clone)").OrderBy(dot => int.Parse(dot.Split(' ')[1])).ThenByDescending(dot => int.Parse(dot.Split(' ')[0])).First();
+            List<string> foot = Joined(screen, apex);
+            Assert.Equal(2, foot.Count);
+            Assert.InRange(Distance(apex, foot[0]), Distance(foot[0], foot[1]) - 2, Distance(foot[0], foot[1]) + 2);
+            Assert.InRange(Distance(apex, foot[1]), Distance(foot[0], foot[1]) - 2, Distance(foot[0], foot[1]) + 2);
+
+            game.Send("tap LevelsButton", "tap 16");
+            screen = game.Show();
+            List<string> dots = Game.Points(screen, "Level(Clone)/Circle(Clone)");
+            string tip = dots.OrderBy(dot => int.Parse(dot.Split(' ')[1])).First();
+            Assert.Equal(dots.Where(dot => dot != tip).OrderBy(dot => Distance(tip, dot)).Take(2).OrderBy(dot => dot), Joined(screen, tip).OrderBy(dot => dot));
         }
     }
 
@@ -180,6 +216,10 @@ public class LevelModeTests
             Assert.Equal(1, Connected(screen));
             game.Send("wait 1");
             Assert.Equal(2, Connected(game.Show()));
+            game.Send("wait 1");
+            screen = game.Show();
+            Assert.Equal(3, Connected(screen));
+            Assert.True(Game.Has(screen, "Canvas/PopUps/NextButton"));
             Assert.Equal("0", game.Quit()["boughtLevelIndexs"]);
         }
     }

@@ -52,15 +52,18 @@ namespace UnityEngine
         public float r;
         public float g;
         public float b;
+        public float a;
 
         public Color(float r, float g, float b)
         {
             this.r = r;
             this.g = g;
             this.b = b;
+            a = 1f;
         }
 
         public static Color white { get { return new Color(1f, 1f, 1f); } }
+        public static Color clear { get { return new Color(0f, 0f, 0f) { a = 0f }; } }
         public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f); } }
 
         public override string ToString()
