@@ -18,10 +18,16 @@ public class LevelModeTests
         return Enumerable.Range(0, lines.Count).Where(i => lines[i] == dot).Select(i => lines[i ^ 1]).ToList();
     }
 
+    /// <summary>A screen point "x y" as its two pixel numbers.</summary>
+    private static int[] Xy(string point)
+    {
+        return point.Split(' ').Select(int.Parse).ToArray();
+    }
+
     private static double Distance(string a, string b)
     {
-        int[] p = a.Split(' ').Select(int.Parse).ToArray();
-        int[] q = b.Split(' ').Select(int.Parse).ToArray();
+        int[] p = Xy(a);
+        int[] q = Xy(b);
         return Math.Sqrt((p[0] - q[0]) * (p[0] - q[0]) + (p[1] - q[1]) * (p[1] - q[1]));
     }
 
@@ -116,16 +122,17 @@ public class LevelModeTests
         {
             game.Send("tap Level Mode", "tap 15");
             List<string> screen = game.Show();
-            string apex = Game.Points(screen, "Level(Clone)/Circle(Clone)").OrderBy(dot => int.Parse(dot.Split(' ')[1])).ThenByDescending(dot => int.Parse(dot.Split(' ')[0])).First();
+            string apex = Game.Points(screen, "Level(Clone)/Circle(Clone)").OrderBy(dot => Xy(dot)[1]).ThenByDescending(dot => Xy(dot)[0]).First();
             List<string> foot = Joined(screen, apex);
             Assert.Equal(2, foot.Count);
-            Assert.InRange(Distance(apex, foot[0]), Distance(foot[0], foot[1]) - 2, Distance(foot[0], foot[1]) + 2);
-            Assert.InRange(Distance(apex, foot[1]), Distance(foot[0], foot[1]) - 2, Distance(foot[0], foot[1]) + 2);
+            double side = Distance(foot[0], foot[1]);
+            Assert.InRange(Distance(apex, foot[0]), side - 2, side + 2);
+            Assert.InRange(Distance(apex, foot[1]), side - 2, side + 2);
 
             game.Send("tap LevelsButton", "tap 16");
             screen = game.Show();
             List<string> dots = Game.Points(screen, "Level(Clone)/Circle(Clone)");
-            string tip = dots.OrderBy(dot => int.Parse(dot.Split(' ')[1])).First();
+            string tip = dots.OrderBy(dot => Xy(dot)[1]).First();
             Assert.Equal(dots.Where(dot => dot != tip).OrderBy(dot => Distance(tip, dot)).Take(2).OrderBy(dot => dot), Joined(screen, tip).OrderBy(dot => dot));
         }
     }
