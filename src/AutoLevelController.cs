@@ -88,7 +88,7 @@ public class AutoLevelController : BaseLevelController
                 // Sorting in place keeps index 0 on the widest remaining range for each new node.
                 rangeXs = SortRangesByDistance(rangeXs);
                 rangeYs = SortRangesByDistance(rangeYs);
-                Vector3 vector3;
+                Vector3 circlePos;
                 RangeFloat rangeX = rangeXs[rangeXIndex];
                 RangeFloat rangeY = rangeYs[rangeYIndex];
                 IEnumerator enumerator = ContinueGetPointPos(rangeX, rangeY);
@@ -99,27 +99,27 @@ public class AutoLevelController : BaseLevelController
                     bool isPassTest = true;
                     if (findPointCount < maxTryFindPointCount)
                     {
-                        vector3 = new Vector3(levelModel.GetRandom(rangeX.start, rangeX.end), levelModel.GetRandom(rangeY.start, rangeY.end), GameController.circleZ);
+                        circlePos = new Vector3(levelModel.GetRandom(rangeX.start, rangeX.end), levelModel.GetRandom(rangeY.start, rangeY.end), GameController.circleZ);
                     }
                     else
                     {
                         // Current is read before the first MoveNext, so the first grid try reuses
                         // the enumerator's initial value.
-                        vector3 = (Vector3)enumerator.Current;
+                        circlePos = (Vector3)enumerator.Current;
                     }
                     //检测是否和已有点相交
                     for (int j = 0; j < i - 1; j++)
                     {
                         Vector3 startPos = levelModel.circlePoss[j];
                         Vector3 endPos = levelModel.circlePoss[j + 1];
-                        if (IsCollisionOtherPoint(startPos, endPos, vector3))
+                        if (IsCollisionOtherPoint(startPos, endPos, circlePos))
                         {
                             isPassTest = false;
                             break;
                         }
 
                         startPos = levelModel.circlePoss[i - 1];
-                        endPos = vector3;
+                        endPos = circlePos;
                         Vector3 otherPos = levelModel.circlePoss[j];
                         if (IsCollisionOtherPoint(startPos, endPos, otherPos))
                         {
@@ -134,7 +134,7 @@ public class AutoLevelController : BaseLevelController
                         for (int j = 0; j < i; j++)
                         {
                             Vector3 startPos = levelModel.circlePoss[0];
-                            Vector3 endPos = vector3;
+                            Vector3 endPos = circlePos;
                             Vector3 otherPos = levelModel.circlePoss[j];
                             if (IsCollisionOtherPoint(startPos, endPos, otherPos))
                             {
@@ -206,27 +206,27 @@ public class AutoLevelController : BaseLevelController
                 {
                     break;
                 }
-                trueCirclePoss.Add(vector3);
-                levelModel.circlePoss[i] = vector3;
+                trueCirclePoss.Add(circlePos);
+                levelModel.circlePoss[i] = circlePos;
                 //添加可以放点的范围，切割掉左右多余的点
                 rangeXs.Remove(rangeX);
-                if (rangeX.start <= vector3.x - pointDistance / 2)
+                if (rangeX.start <= circlePos.x - pointDistance / 2)
                 {
-                    rangeXs.Add(new RangeFloat(rangeX.start, vector3.x - pointDistance / 2));
+                    rangeXs.Add(new RangeFloat(rangeX.start, circlePos.x - pointDistance / 2));
                 }
-                if (rangeX.end >= vector3.x + pointDistance / 2)
+                if (rangeX.end >= circlePos.x + pointDistance / 2)
                 {
-                    rangeXs.Add(new RangeFloat(vector3.x + pointDistance / 2, rangeX.end));
+                    rangeXs.Add(new RangeFloat(circlePos.x + pointDistance / 2, rangeX.end));
                 }
                 //添加可以放点的范围，切割掉上下多余的点
                 rangeYs.Remove(rangeY);
-                if (rangeY.start <= vector3.y - pointDistance / 2)
+                if (rangeY.start <= circlePos.y - pointDistance / 2)
                 {
-                    rangeYs.Add(new RangeFloat(rangeY.start, vector3.y - pointDistance / 2));
+                    rangeYs.Add(new RangeFloat(rangeY.start, circlePos.y - pointDistance / 2));
                 }
-                if (rangeY.end >= vector3.y + pointDistance / 2)
+                if (rangeY.end >= circlePos.y + pointDistance / 2)
                 {
-                    rangeYs.Add(new RangeFloat(vector3.y + pointDistance / 2, rangeY.end));
+                    rangeYs.Add(new RangeFloat(circlePos.y + pointDistance / 2, rangeY.end));
                 }
             }
             // Trimmed to the nodes actually placed, so a failed search gives fewer nodes than
@@ -553,8 +553,8 @@ public class AutoLevelController : BaseLevelController
         // folds directions 180 degrees apart into one.
         float lineAngle = Mathf.Atan((endPos.y - startPos.y) / (endPos.x - startPos.x)) * 180 / Mathf.PI;
         float otherAngle = Mathf.Atan((otherPos.y - startPos.y) / (otherPos.x - startPos.x)) * 180 / Mathf.PI;
-        float dismissance = Mathf.Sin(Mathf.Abs(otherAngle - lineAngle) * Mathf.PI / 180) * Mathf.Abs(Mathf.Sqrt((otherPos.y - startPos.y) * (otherPos.y - startPos.y) + (otherPos.x - startPos.x) * (otherPos.x - startPos.x)));
-        if (dismissance < pointToLineDistance)
+        float distance = Mathf.Sin(Mathf.Abs(otherAngle - lineAngle) * Mathf.PI / 180) * Mathf.Abs(Mathf.Sqrt((otherPos.y - startPos.y) * (otherPos.y - startPos.y) + (otherPos.x - startPos.x) * (otherPos.x - startPos.x)));
+        if (distance < pointToLineDistance)
         {
             return true;
         }

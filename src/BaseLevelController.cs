@@ -121,10 +121,8 @@ public abstract partial class BaseLevelController : MonoBehaviour
         }
         for (int i = 0; i < circlePoss.Length; i++)
         {
-            Vector3 vector3 = circlePoss[i];
-            vector3.z = vector3.z;
             GameObject gameObject = GameObject.Instantiate(GameController.GetGameController().circleAnoModel,
-                vector3,
+                circlePoss[i],
                 Quaternion.Euler(Vector3.zero));
             gameObject.transform.SetParent(levelController.gameObject.transform, false);
             gameObject.GetComponent<CircleController>().index = i;
@@ -152,16 +150,16 @@ public abstract partial class BaseLevelController : MonoBehaviour
     {
         for (int i = 0; i < circlePoss.Length; i++)
         {
-            Vector3 vector3 = circlePoss[i];
-            vector3.y += 0.2f;
-            circlePoss[i] = vector3;
+            Vector3 circlePos = circlePoss[i];
+            circlePos.y += 0.2f;
+            circlePoss[i] = circlePos;
         }
         for (int i = 0; i < circlePoss.Length; i++)
         {
-            Vector3 vector3 = circlePoss[i];
-            vector3.x += displacementX;
-            vector3.y += displacementY;
-            circlePoss[i] = vector3;
+            Vector3 circlePos = circlePoss[i];
+            circlePos.x += displacementX;
+            circlePos.y += displacementY;
+            circlePoss[i] = circlePos;
         }
     }
 }

@@ -153,12 +153,12 @@ public class GameController : MonoBehaviour
                 startPos.z = circleZ + 1;
                 currentBackgroundLevelController.activeLine.GetComponent<LineRenderer>().SetPosition(0, startPos);
                 //命令方块跟随鼠标位置
-                Vector3 controlledCircleZ = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-                controlledCircleZ.z = circleZ + 1;
-                currentBackgroundLevelController.activeLine.GetComponent<LineRenderer>().SetPosition(1, controlledCircleZ);
+                Vector3 controlledCirclePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+                controlledCirclePos.z = circleZ + 1;
+                currentBackgroundLevelController.activeLine.GetComponent<LineRenderer>().SetPosition(1, controlledCirclePos);
                 controlledCircle.SetActive(true);
-                controlledCircleZ.z = circleZ;
-                controlledCircle.transform.position = controlledCircleZ;
+                controlledCirclePos.z = circleZ;
+                controlledCircle.transform.position = controlledCirclePos;
             }
             else if (!Input.GetMouseButton(0))
             {
@@ -341,11 +341,11 @@ public class GameController : MonoBehaviour
         startPos.z = circleZ;
         currentBackgroundLevelController.activeLine.GetComponent<LineRenderer>().SetPosition(0, startPos);
         //命令方块跟随鼠标位置
-        Vector3 controlledCircleZ = Camera.main.ScreenToWorldPoint(mousePos);
-        controlledCircleZ.z = circleZ;
-        currentBackgroundLevelController.activeLine.GetComponent<LineRenderer>().SetPosition(1, controlledCircleZ);
+        Vector3 controlledCirclePos = Camera.main.ScreenToWorldPoint(mousePos);
+        controlledCirclePos.z = circleZ;
+        currentBackgroundLevelController.activeLine.GetComponent<LineRenderer>().SetPosition(1, controlledCirclePos);
         controlledCircle.SetActive(true);
-        controlledCircle.transform.position = controlledCircleZ;
+        controlledCircle.transform.position = controlledCirclePos;
     }
 
     public CircleController GetStartingCircleController()
@@ -374,8 +374,8 @@ public class GameController : MonoBehaviour
         LevelController previousLevelController = currentBackgroundLevelController;
         // The old level destroys itself in its own FixedUpdate while its isNextLevel stays true.
         previousLevelController.isPreviousLevel = true;
-        Vector3 newLevelZ = new Vector3(0, 0, 0);
-        GameObject currentLevelObj = Instantiate(GetGameController().level, newLevelZ, Quaternion.Euler(Vector3.zero));
+        Vector3 newLevelPos = new Vector3(0, 0, 0);
+        GameObject currentLevelObj = Instantiate(GetGameController().level, newLevelPos, Quaternion.Euler(Vector3.zero));
         currentBackgroundLevelController = currentLevelObj.GetComponent<LevelController>();
         if (!isEndlessMode)
         {

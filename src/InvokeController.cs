@@ -11,19 +11,19 @@ public class InvokeController : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        CustomInvokeModel tmpModel = null;
-        foreach(CustomInvokeModel i in waitingRunList)
+        CustomInvokeModel dueModel = null;
+        foreach(CustomInvokeModel invokeModel in waitingRunList)
         {
-            if(Time.time > i.runTime)
+            if(Time.time > invokeModel.runTime)
             {
-                i.action.Invoke();
-                tmpModel = i;
+                invokeModel.action.Invoke();
+                dueModel = invokeModel;
                 break;
             }
         }
-        if (tmpModel != null)
+        if (dueModel != null)
         {
-            waitingRunList.Remove(tmpModel);
+            waitingRunList.Remove(dueModel);
         }
 	}
 

@@ -10,9 +10,9 @@ public class Level28Controller : BaseLevelController
     {
         radius = DealRadius(radius);
 
-        // The angle is in degrees; at 40° with small_radius 0.6·radius, the upper points rise
+        // At an angle of 40° with smallRadius 0.6·radius, the upper points rise
         // about 0.39 radius and sit 0.46 radius in from the left edge.
-        float height = 40;
+        float angle = 40;
         circles = new GameObject[7];
         lineModels = new LineModel[10];
         circlePoss = new Vector3[7];
@@ -20,13 +20,13 @@ public class Level28Controller : BaseLevelController
         circlePoss[1] = new Vector3(0, -radius, GameController.circleZ);
         circlePoss[2] = new Vector3(-radius, -radius, GameController.circleZ);
         circlePoss[3] = new Vector3(-radius, 0, GameController.circleZ);
-        // small_radius is taken after DealRadius so it scales with the figure.
-        float small_radius = radius *0.6f;
-        circlePoss[4] = new Vector3(-(radius - small_radius * Mathf.Cos(Mathf.PI * height / 180)), small_radius * Mathf.Sin(Mathf.PI * height / 180), GameController.circleZ);
+        // smallRadius is taken after DealRadius so it scales with the figure.
+        float smallRadius = radius *0.6f;
+        circlePoss[4] = new Vector3(-(radius - smallRadius * Mathf.Cos(Mathf.PI * angle / 180)), smallRadius * Mathf.Sin(Mathf.PI * angle / 180), GameController.circleZ);
         // Points 5 and 6 repeat point 4's x plus radius, so they stay exactly one radius to its
         // right.
-        circlePoss[5] = new Vector3(-(radius - small_radius * Mathf.Cos(Mathf.PI * height / 180)) + radius, small_radius * Mathf.Sin(Mathf.PI * height / 180), GameController.circleZ);
-        circlePoss[6] = new Vector3(-(radius - small_radius * Mathf.Cos(Mathf.PI * height / 180)) + radius, small_radius * Mathf.Sin(Mathf.PI * height / 180) - radius, GameController.circleZ);
+        circlePoss[5] = new Vector3(-(radius - smallRadius * Mathf.Cos(Mathf.PI * angle / 180)) + radius, smallRadius * Mathf.Sin(Mathf.PI * angle / 180), GameController.circleZ);
+        circlePoss[6] = new Vector3(-(radius - smallRadius * Mathf.Cos(Mathf.PI * angle / 180)) + radius, smallRadius * Mathf.Sin(Mathf.PI * angle / 180) - radius, GameController.circleZ);
 
 
         // Shifts right and up by 0.4 before segments read the positions.

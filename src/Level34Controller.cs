@@ -9,9 +9,8 @@ public class Level34Controller : BaseLevelController
     public override void Load(LevelController levelController, int levelIndex)
     {
         radius = DealRadius(radius);
-        // small_radius is a fraction of radius, not a length: points using it sit 0.2 radius from
-        // the axes.
-        float small_radius = 0.2f;
+        // Points using it sit 0.2 radius from the axes.
+        float smallRadiusRatio = 0.2f;
         circles = new GameObject[12];
         // Sizing circlePoss from circles.Length keeps the two arrays equal.
         circlePoss = new Vector3[circles.Length];
@@ -19,15 +18,15 @@ public class Level34Controller : BaseLevelController
         circlePoss[0] = new Vector3(0, radius, GameController.circleZ);
         circlePoss[1] = new Vector3(radius, radius, GameController.circleZ);
         circlePoss[2] = new Vector3(radius, 0, GameController.circleZ);
-        circlePoss[3] = new Vector3(radius, -radius*small_radius, GameController.circleZ);
+        circlePoss[3] = new Vector3(radius, -radius*smallRadiusRatio, GameController.circleZ);
         circlePoss[4] = new Vector3(radius, -radius, GameController.circleZ);
-        circlePoss[5] = new Vector3(radius*small_radius, -radius*small_radius, GameController.circleZ);
-        circlePoss[6] = new Vector3(radius*small_radius, -radius, GameController.circleZ);
+        circlePoss[5] = new Vector3(radius*smallRadiusRatio, -radius*smallRadiusRatio, GameController.circleZ);
+        circlePoss[6] = new Vector3(radius*smallRadiusRatio, -radius, GameController.circleZ);
         circlePoss[7] = new Vector3(-radius, -radius, GameController.circleZ);
-        circlePoss[8] = new Vector3(-radius, radius * small_radius, GameController.circleZ);
+        circlePoss[8] = new Vector3(-radius, radius * smallRadiusRatio, GameController.circleZ);
         circlePoss[9] = new Vector3(-radius, radius, GameController.circleZ);
-        circlePoss[10] = new Vector3(-radius * small_radius, radius, GameController.circleZ);
-        circlePoss[11] = new Vector3(-radius * small_radius, radius * small_radius, GameController.circleZ);
+        circlePoss[10] = new Vector3(-radius * smallRadiusRatio, radius, GameController.circleZ);
+        circlePoss[11] = new Vector3(-radius * smallRadiusRatio, radius * smallRadiusRatio, GameController.circleZ);
 
         WholeDisplacement(0, -0);
 

@@ -30,9 +30,9 @@ public class Level35Controller : BaseLevelController {
         WholeDisplacement(0f, 0f);
 
         // 18 entries make 17 lines, each starting where the last ended.
-        int[] t = new int[]{1,0, 9,6, 5,4, 3,2,
+        int[] indexes = new int[]{1,0, 9,6, 5,4, 3,2,
 			1,11, 0,3, 6,7, 8,9, 10,11};
-		IntsToLineModels (t);
+		IntsToLineModels (indexes);
         CompLine(levelController, levelIndex);
     }
 }

@@ -28,8 +28,8 @@ public class Level36Controller : BaseLevelController {
         WholeDisplacement(0f, 0f);
 
 		// 25 entries make 24 lines, each starting where the last ended.
-		int[] tt = new int[]{ 0, 1, 2, 0, 3, 2, 4, 3, 5, 4, 6, 5, 7, 6, 8, 7, 9, 8, 10, 9, 11, 10, 1, 11, 0};
-		IntsToLineModels (tt);
+		int[] indexes = new int[]{ 0, 1, 2, 0, 3, 2, 4, 3, 5, 4, 6, 5, 7, 6, 8, 7, 9, 8, 10, 9, 11, 10, 1, 11, 0};
+		IntsToLineModels (indexes);
         CompLine(levelController, levelIndex);
     }
 }

@@ -40,9 +40,9 @@ public class Level37Controller : BaseLevelController {
 		WholeDisplacement (0f, -1f);
         
 		// 21 entries make 20 lines, each starting where the last ended.
-		int[] t = new int[]{ 0,1, 2,14, 13,11, 12,3, 4,5, 6,7, 9,10,
+		int[] indexes = new int[]{ 0,1, 2,14, 13,11, 12,3, 4,5, 6,7, 9,10,
 			11,9, 8,7, 5,0, 13}; 
-		IntsToLineModels (t);
+		IntsToLineModels (indexes);
         CompLine(levelController, levelIndex);
     }
 }

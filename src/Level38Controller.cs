@@ -42,9 +42,9 @@ public class Level38Controller : BaseLevelController {
 		WholeDisplacement (0f, 0f);
 
 		// 26 entries make 25 lines, each starting where the last ended.
-		int[] t = new int[] { 10,8, 7,4, 0,2, 1,3, 0,5, 6,20,
+		int[] indexes = new int[] { 10,8, 7,4, 0,2, 1,3, 0,5, 6,20,
 			9,16, 10,11, 12,13, 14,15, 16,17, 18,19, 17,9}; 
-		IntsToLineModels (t);
+		IntsToLineModels (indexes);
         CompLine(levelController, levelIndex);
     }
 }

@@ -34,13 +34,13 @@ public class Level39Controller : BaseLevelController {
 		// 线
 		WholeDisplacement (0f, -0.5f);
 		// 27 entries make 26 lines, each starting where the last ended.
-		int[] t = new int[] {15,14, 13,12, 15,
+		int[] indexes = new int[] {15,14, 13,12, 15,
 			3,4, 2,1, 4,5, 6,
 			0,11, 10,9, 8,7, 6,
 			8,10,
 			0,5, 1,11, 12,2
 		}; 
-		IntsToLineModels (t);
+		IntsToLineModels (indexes);
         CompLine(levelController, levelIndex);
     }
 }

@@ -34,12 +34,12 @@ public class Level40Controller : BaseLevelController {
 		WholeDisplacement (0.4f, -0.2f);
 
 		// 23 entries make 22 lines, each starting where the last ended.
-		int[] t = new int[] {
+		int[] indexes = new int[] {
 			1,15, 14,0,
 			1,2, 5,4, 3,7, 6,8,
 			3,2, 10,9, 11,10, 0,12, 11,13, 12
 		};
-		IntsToLineModels (t);
+		IntsToLineModels (indexes);
         CompLine(levelController, levelIndex);
     }
 }

@@ -29,14 +29,14 @@ public class Level41Controller : BaseLevelController {
 		// 线
 		WholeDisplacement (0f, 0f);
 		// 27 entries make 26 lines, each starting where the last ended.
-		int[] t = new int[]{
+		int[] indexes = new int[]{
 			7,6, 3,5, 7,8,
 			0,1, 5,8, 9,0,
 			11,9, 10,11, 12,13,
 			11,1, 13,2, 1,3,
 			2,4, 3
 		};
-		IntsToLineModels (t);
+		IntsToLineModels (indexes);
         CompLine(levelController, levelIndex);
     }
 }

@@ -38,11 +38,11 @@ public class Level42Controller : BaseLevelController {
 		// 线
 		WholeDisplacement (0.6f, -0.6f);
 		// 25 entries make 24 lines, each starting where the last ended.
-		int[] t = new int[]{ 12,0, 8,1, 14,15,
+		int[] indexes = new int[]{ 12,0, 8,1, 14,15,
 				2,3, 4,5, 2,6, 7,14,
 				13,12, 11,10, 9,0, 13,1, 7,8, 9
 		};
-		IntsToLineModels (t);
+		IntsToLineModels (indexes);
         CompLine(levelController, levelIndex);
     }
 }

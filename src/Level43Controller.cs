@@ -33,11 +33,11 @@ public class Level43Controller : BaseLevelController {
 		// 线
 		WholeDisplacement (0f, 0f);
 		// 23 entries make 22 lines, each starting where the last ended.
-		int[] t = new int[] {5,4, 2,1, 4,3,
+		int[] indexes = new int[] {5,4, 2,1, 4,3,
 			5,6, 1,0, 7,8, 9,10, 11,12, 13,10, 14,8, 0,14,
 			1
 		};
-		IntsToLineModels (t);
+		IntsToLineModels (indexes);
         CompLine(levelController, levelIndex);
     }
 }

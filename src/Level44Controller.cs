@@ -31,10 +31,10 @@ public class Level44Controller : BaseLevelController {
 		// 线
 		WholeDisplacement (0f, 0f);
 		// 25 entries make 24 lines, each starting where the last ended.
-		int[] t = new int[]{6,7, 8,9, 10,11, 12,9, 14,12, 13,1, 0,14, 7,5, 2,0, 3,2, 
+		int[] indexes = new int[]{6,7, 8,9, 10,11, 12,9, 14,12, 13,1, 0,14, 7,5, 2,0, 3,2, 
 			4,5, 6,4, 3
 		}; 
-		IntsToLineModels (t);
+		IntsToLineModels (indexes);
         CompLine(levelController, levelIndex);
     }
 }

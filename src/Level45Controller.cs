@@ -35,10 +35,10 @@ public class Level45Controller : BaseLevelController {
 		// 线
 		WholeDisplacement (0.4f, 0f);
 		// 24 entries make 23 lines, each starting where the last ended.
-		int[] t = new int[]{14,11, 12,13, 14,10, 11,9, 8,6, 7,9, 2,3, 4,5, 2,1, 
+		int[] indexes = new int[]{14,11, 12,13, 14,10, 11,9, 8,6, 7,9, 2,3, 4,5, 2,1, 
 			0,15, 10,7, 5,0
 		};
-		IntsToLineModels (t);
+		IntsToLineModels (indexes);
         CompLine(levelController, levelIndex);
     }
 }

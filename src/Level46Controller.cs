@@ -28,8 +28,8 @@ public class Level46Controller : BaseLevelController {
 		WholeDisplacement (0f, 0f);
 
 		// 16 entries make 15 lines, each starting where the last ended.
-		int[] ts = new int[] { 1,0, 2,3, 4,2, 1,8, 9,10, 8,7, 0,5, 6,7};
-		IntsToLineModels (ts);
+		int[] indexes = new int[] { 1,0, 2,3, 4,2, 1,8, 9,10, 8,7, 0,5, 6,7};
+		IntsToLineModels (indexes);
         CompLine(levelController, levelIndex);
     }
 }

@@ -36,15 +36,15 @@ public class LevelBackgroundController : MonoBehaviour
                         new Vector2(MainController.EqualZoomFloatUI(levelChooseButtonWidth), MainController.EqualZoomFloatUI(levelChooseButtonWidth));
                     // SetParent keeps world scale by default, so the local scale is reset to 1
                     // here.
-                    var ls = rect.localScale;
-                    ls.x = 1;
-                    ls.y = 1;
-                    rect.localScale = ls;
-                    var tx = newLevelChooseButton.transform.Find("Text").GetComponent<Text>();
+                    var localScale = rect.localScale;
+                    localScale.x = 1;
+                    localScale.y = 1;
+                    rect.localScale = localScale;
+                    var levelText = newLevelChooseButton.transform.Find("Text").GetComponent<Text>();
                     // Numbers run left to right and top to bottom, 25 per page. On page 0, x=0,y=4
                     // gives 1 (top-left) and x=4,y=0 gives 25; page 1 starts at 26.
-                    tx.text = ((x + 1) + (count - y - 1) * count + levelPage * 25).ToString();
-                    tx.fontSize = (int)MainController.EqualZoomFloatUI(42);
+                    levelText.text = ((x + 1) + (count - y - 1) * count + levelPage * 25).ToString();
+                    levelText.fontSize = (int)MainController.EqualZoomFloatUI(42);
                     GameObject levelLock = newLevelChooseButton.transform.Find("LevelLock").gameObject;
                     GameObject levelQues = newLevelChooseButton.transform.Find("LevelQues").gameObject;
                     // Cells are size/6 apart and centred on column and row 2. With size 600, x=0
@@ -58,7 +58,7 @@ public class LevelBackgroundController : MonoBehaviour
 
                     // The button is registered under its zero-based level index.
                     FindObjectOfType<SceneManagerController>().levelChooseGameObject.GetComponent<ChooseLevelController>()
-                        .SetLevelChooseButtons(int.Parse(tx.text) - 1, newLevelChooseButton);
+                        .SetLevelChooseButtons(int.Parse(levelText.text) - 1, newLevelChooseButton);
                 }
             }
 

@@ -51,20 +51,20 @@ public class LevelController : MonoBehaviour
     {
         for (int i = 0; i < placeholderLines.GetComponent<LineRenderer>().positionCount; i++)
         {
-            Vector3 vector3 = placeholderLines.GetComponent<LineRenderer>().GetPosition(i);
+            Vector3 position = placeholderLines.GetComponent<LineRenderer>().GetPosition(i);
             if (isMoved)
             {
-                vector3.x += x;
-                vector3.y += y;
-                vector3.z += z;
+                position.x += x;
+                position.y += y;
+                position.z += z;
             }
             else
             {
-                vector3.x = x;
-                vector3.y = y;
-                vector3.z = z;
+                position.x = x;
+                position.y = y;
+                position.z = z;
             }
-            placeholderLines.GetComponent<LineRenderer>().SetPosition(i, vector3);
+            placeholderLines.GetComponent<LineRenderer>().SetPosition(i, position);
         }
     }
 

@@ -23,18 +23,18 @@ public class PopUpsController : MonoBehaviour {
 
     void FixedUpdate()
     {
-        Vector3 pos = popUpsBackground.transform.localScale;
-        if (pos.x < endScale)
+        Vector3 scale = popUpsBackground.transform.localScale;
+        if (scale.x < endScale)
         {
-            pos.x += 0.03f;
-            pos.y += 0.03f;
+            scale.x += 0.03f;
+            scale.y += 0.03f;
         }
         else
         {
-            pos.x = endScale;
-            pos.y = endScale;
+            scale.x = endScale;
+            scale.y = endScale;
         }
-        popUpsBackground.transform.localScale = pos;
+        popUpsBackground.transform.localScale = scale;
     }
 
     public void StartShow()

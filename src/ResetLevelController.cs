@@ -23,8 +23,8 @@ public class ResetLevelController : MonoBehaviour {
         {
             if (GameController.GetGameController().isEndlessMode)
             {
-                AutoLevelController auto = (AutoLevelController)GameController.GetGameController().currentLevelController;
-                auto.RefreshLevel();
+                AutoLevelController autoLevel = (AutoLevelController)GameController.GetGameController().currentLevelController;
+                autoLevel.RefreshLevel();
                 this.gameObject.SetActive(false);
             }
         }

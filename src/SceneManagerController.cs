@@ -138,9 +138,9 @@ public class SceneManagerController : MonoBehaviour {
 
     public void StartLoadEndlessLevel()
     {
-        List<AutoLevelController.LevelModel> lvms = GameController.GetGameController().
+        List<AutoLevelController.LevelModel> levelModels = GameController.GetGameController().
                                 levelModelDics[GameController.endlessModeNumber];
-        if (lvms.Count > 0)
+        if (levelModels.Count > 0)
         {
             GameController.GetGameController().isEndlessMode = true;
             GameController.levelIndex = GameController.GetGameController().GetCurrentEndlessLevelIndex();
@@ -155,9 +155,9 @@ public class SceneManagerController : MonoBehaviour {
 
     private void DirectLoadEndlessLevel()
     {
-        List<AutoLevelController.LevelModel> lvms = GameController.GetGameController().
+        List<AutoLevelController.LevelModel> levelModels = GameController.GetGameController().
                                 levelModelDics[GameController.endlessModeNumber];
-        if (lvms.Count > 0)
+        if (levelModels.Count > 0)
         {
             GameController.GetGameController().isEndlessMode = true;
             GameController.levelIndex = GameController.GetGameController().GetCurrentEndlessLevelIndex();

@@ -127,12 +127,12 @@ public class WatchAdButtonController : MonoBehaviour
 
     private void watchAdVideoButtonClicked()
     {
-        AdvertisingAllianceController adv_Controller_1 = FindObjectOfType<AdvertisingAllianceController>();
+        AdvertisingAllianceController advertisingAllianceController = FindObjectOfType<AdvertisingAllianceController>();
         // Asks the ad object directly at tap time instead of using the static flag.
-        if (adv_Controller_1.rewardBasedVideo.IsLoaded())
+        if (advertisingAllianceController.rewardBasedVideo.IsLoaded())
         {
             Debug.LogWarning("播放广告");
-            adv_Controller_1.rewardBasedVideo.Show();
+            advertisingAllianceController.rewardBasedVideo.Show();
         }
         else
         {

@@ -15,11 +15,11 @@ public class WatchAdVideoController : MonoBehaviour {
 
     void watchAdVideoButtonClicked()
     {
-        AdvertisingAllianceController adv_Controller_1 = FindObjectOfType<AdvertisingAllianceController>();
-        if (adv_Controller_1.rewardBasedVideo.IsLoaded())
+        AdvertisingAllianceController advertisingAllianceController = FindObjectOfType<AdvertisingAllianceController>();
+        if (advertisingAllianceController.rewardBasedVideo.IsLoaded())
         {
             Debug.LogWarning("播放广告");
-            adv_Controller_1.rewardBasedVideo.Show();
+            advertisingAllianceController.rewardBasedVideo.Show();
         }
         else
         {

@@ -71,8 +71,8 @@ public class videoAdController : MonoBehaviour
     /// </summary>
     void OnMouseUp()
     {
-        AdvertisingAllianceController adv_Controller_1 = FindObjectOfType<AdvertisingAllianceController>();
-        if (adv_Controller_1.rewardBasedVideo.IsLoaded())
+        AdvertisingAllianceController advertisingAllianceController = FindObjectOfType<AdvertisingAllianceController>();
+        if (advertisingAllianceController.rewardBasedVideo.IsLoaded())
         {
             GameController.GetGameController().watchAdVideoWindow.SetActive(true);
             
