@@ -91,7 +91,7 @@ public class AutoLevelController : BaseLevelController
                 Vector3 circlePos;
                 RangeFloat rangeX = rangeXs[rangeXIndex];
                 RangeFloat rangeY = rangeYs[rangeYIndex];
-                IEnumerator enumerator = ContinueGetPointPos(rangeX, rangeY);
+                IEnumerator<Vector3> enumerator = ContinueGetPointPos(rangeX, rangeY);
                 int findPointCount = 0;
                 bool isFindFailure = false;
                 while (true)
@@ -105,7 +105,7 @@ public class AutoLevelController : BaseLevelController
                     {
                         // Current is read before the first MoveNext, so the first grid try reuses
                         // the enumerator's initial value.
-                        circlePos = (Vector3)enumerator.Current;
+                        circlePos = enumerator.Current;
                     }
                     //检测是否和已有点相交
                     for (int j = 0; j < i - 1; j++)
@@ -243,8 +243,7 @@ public class AutoLevelController : BaseLevelController
         /// </summary>
         private void LoadLineModels()
         {
-            int gearIndex = 0;
-            gearIndex = levelIndex / 5;
+            int gearIndex = levelIndex / 5;
             if (gearIndex > 5)
             {
                 gearIndex = 5;
@@ -434,8 +433,7 @@ public class AutoLevelController : BaseLevelController
             }
             else
             {
-                int retval = (y.end - y.start).CompareTo(x.end - x.start);
-                return retval;
+                return (y.end - y.start).CompareTo(x.end - x.start);
             }
         }
     }

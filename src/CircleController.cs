@@ -142,8 +142,8 @@ public class CircleController : MonoBehaviour
             //ラインーレンダラー取得
             LineRenderer newLineRenderer = newGo.AddComponent<LineRenderer>();
             // RGB 18, 163, 230, scaled into Unity's 0–1 colour range.
-            newLineRenderer.startColor = new Color(((float)18) / 255, ((float)163) / 255, ((float)230) / 255);
-            newLineRenderer.endColor = new Color(((float)18) / 255, ((float)163) / 255, ((float)230) / 255);
+            newLineRenderer.startColor = new Color(18f / 255, 163f / 255, 230f / 255);
+            newLineRenderer.endColor = new Color(18f / 255, 163f / 255, 230f / 255);
             newLineRenderer.startWidth = GameController.lineWidth;
             newLineRenderer.endWidth = GameController.lineWidth;
             newLineRenderer.material = new Material(Shader.Find("UI/Default"));
@@ -221,7 +221,7 @@ public class CircleController : MonoBehaviour
 
         gameObject.GetComponent<MeshRenderer>().material = mat;
         Vector3[] vertices = new Vector3[segments * 2];
-        float angle = (Mathf.PI * 2) / (float)segments;
+        float angle = (Mathf.PI * 2) / segments;
         float curAngle = 0;
         // Even indices hold inner points and odd indices outer points, at the same angle.
         for (int i = 0; i < vertices.Length; i += 2)

@@ -159,8 +159,7 @@ public class DrawSquald : MaskableGraphic
                 vh.AddTriangle(start, start + 3, start + 2);
 
                 //小さい円を見えないポリゴンを作る
-                UIVertex v;
-                v = new UIVertex();
+                UIVertex v = new UIVertex();
                 v.color = Color.clear;
                 v.position = Vector2.zero;
                 v.uv0 = new Vector2(0, 0);

@@ -65,8 +65,7 @@ public class MainController : MonoBehaviour {
 
     public static void EqualZoom (GameObject gameObject)
 	{
-		Transform trans;
-		trans = gameObject.transform;
+		Transform trans = gameObject.transform;
 
 		// Positions are scaled from a reference screen of 800x1280.
 		trans.position = new Vector3 (trans.position.x * Screen.width / 800, trans.position.y * Screen.height / 1280, trans.position.z);

@@ -68,9 +68,7 @@ public class WatchAdButtonController : MonoBehaviour
             }
             else
             {
-                Vector3 size = GetComponent<RectTransform>().localScale;
-                size = new Vector3(1f, 1f, 1f);
-                GetComponent<RectTransform>().localScale = size;
+                GetComponent<RectTransform>().localScale = new Vector3(1f, 1f, 1f);
                 isZoom = true;
             }
 
@@ -78,9 +76,7 @@ public class WatchAdButtonController : MonoBehaviour
         else
         {
             // Whenever no ad is ready, scale snaps to 1 and the next pulse starts growing.
-            Vector3 size = GetComponent<RectTransform>().localScale;
-            size = new Vector3(1f, 1f, 1f);
-            GetComponent<RectTransform>().localScale = size;
+            GetComponent<RectTransform>().localScale = new Vector3(1f, 1f, 1f);
             isZoom = true;
         }
     }
@@ -105,8 +101,7 @@ public class WatchAdButtonController : MonoBehaviour
         // Uses the value Update last read, so the colour can lag ad readiness by up to a second.
         if (isCouldPlay)
         {
-            Color color_1 = new Color(176 / 255.0f, 154 / 255.0f, 237 / 255.0f);
-            GetComponent<Image>().color = color_1;
+            GetComponent<Image>().color = new Color(176 / 255.0f, 154 / 255.0f, 237 / 255.0f);
 
             watchAdIcon.GetComponent<Image>().sprite = Resources.Load("videoAd", typeof(Sprite)) as Sprite;
             coinsIcon.GetComponent<Image>().sprite = Resources.Load("coin", typeof(Sprite)) as Sprite;
@@ -115,8 +110,7 @@ public class WatchAdButtonController : MonoBehaviour
         }
         else
         {
-            Color color_1 = new Color(176 / 255.0f, 176 / 255.0f, 176 / 255.0f);
-            GetComponent<Image>().color = color_1;
+            GetComponent<Image>().color = new Color(176 / 255.0f, 176 / 255.0f, 176 / 255.0f);
 
             watchAdIcon.GetComponent<Image>().sprite = Resources.Load("videoAd_NoAd", typeof(Sprite)) as Sprite;
             coinsIcon.GetComponent<Image>().sprite = Resources.Load("coin_decolorization", typeof(Sprite)) as Sprite;

@@ -50,18 +50,14 @@ public class videoAdController : MonoBehaviour
             }
             else
             {
-                Vector3 size = transform.localScale;
-                size = new Vector3(1f, 1f, 1f);
-                transform.localScale = size;
+                transform.localScale = new Vector3(1f, 1f, 1f);
                 isZoom = true;
             }
 
         }
         else
         {
-            Vector3 size = transform.localScale;
-            size = new Vector3(1f, 1f, 1f);
-            transform.localScale = size;
+            transform.localScale = new Vector3(1f, 1f, 1f);
             isZoom = true;
         }
     }
