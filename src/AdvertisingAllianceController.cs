@@ -215,7 +215,7 @@ public class AdvertisingAllianceController : MonoBehaviour {
         string interstitialID = "ca-app-pub-3940256099942544/1033173712";
         if (!GameController.isDebug)
         {
-            interstitialID = "YOUR_INTERSTITIAL_AD_UNIT_ID";
+            interstitialID = androidInterstitial;
         }
         interstitial = new InterstitialAd(interstitialID);
         // Called when an ad request has successfully loaded.

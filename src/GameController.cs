@@ -229,8 +229,7 @@ public class GameController : MonoBehaviour
     IEnumerator<Vector3> ContinueGetPointPos(RangeFloat rangeX, RangeFloat rangeY)
     {
         // Walks the grid row by row: x grows in 0.05 steps within a row, and past rangeX.end it
-        // resets while y moves up; the walk ends once y passes rangeY.end. z is fixed at 98, the
-        // default circleZ.
+        // resets while y moves up; the walk ends once y passes rangeY.end. z is circleZ.
         int xIndex = 0;
         int yIndex = 0;
         while (true)
@@ -248,7 +247,7 @@ public class GameController : MonoBehaviour
             {
                 break;
             }
-            yield return new Vector3(x, y, 98);
+            yield return new Vector3(x, y, circleZ);
             xIndex++;
         }
     }

@@ -68,9 +68,9 @@ public class MainController : MonoBehaviour {
 		Transform trans = gameObject.transform;
 
 		// Positions are scaled from a reference screen of 800x1280.
-		trans.position = new Vector3 (trans.position.x * Screen.width / 800, trans.position.y * Screen.height / 1280, trans.position.z);
+		trans.position = new Vector3 (trans.position.x * Screen.width / cardinalScreenWidth, trans.position.y * Screen.height / 1280, trans.position.z);
 
-		trans.localScale = new Vector3 (trans.localScale.x * Screen.width / 800, trans.localScale.y * Screen.height / 1280, trans.localScale.z);
+		trans.localScale = new Vector3 (trans.localScale.x * Screen.width / cardinalScreenWidth, trans.localScale.y * Screen.height / 1280, trans.localScale.z);
 
 		gameObject.transform.position = trans.position;
     }
