@@ -9,10 +9,10 @@ public class Level25Controller : BaseLevelController
     public override void Load(LevelController levelController, int levelIndex)
     {
         radius = DealRadius(radius);
-        // YYY shifts the left group left by 2.4 radius; DIA sets how far the diagonal points 7 to
-        // 10 drop from their anchors.
-        float YYY = 2.4f;
-        float DIA = 1.4f;
+        // leftGroupOffset shifts the left group left by 2.4 radius; diagonalFactor sets how far
+        // the diagonal points 7 to 10 drop from their anchors.
+        float leftGroupOffset = 2.4f;
+        float diagonalFactor = 1.4f;
         circles = new GameObject[16];
         circlePoss = new Vector3[16];
 
@@ -24,17 +24,17 @@ public class Level25Controller : BaseLevelController
         circlePoss[5] = new Vector3(radius, 0, GameController.circleZ);
         circlePoss[6] = new Vector3(radius * 2, -radius, GameController.circleZ);
 
-        // sin 45° and cos 45° are both about 0.707, so with DIA 1.4 each diagonal point sits about
-        // 0.99 radius out on both axes.
-        circlePoss[7] = new Vector3(radius * 2 + radius * Mathf.Sin(45 * Mathf.PI / 180) * DIA, -radius - radius * Mathf.Cos(45 * Mathf.PI / 180) * DIA, GameController.circleZ);
-        circlePoss[8] = new Vector3(radius * 2 - radius * Mathf.Sin(45 * Mathf.PI / 180) * DIA, -radius - radius * Mathf.Cos(45 * Mathf.PI / 180) * DIA, GameController.circleZ);
-        circlePoss[9] = new Vector3(-radius * YYY + radius * Mathf.Sin(45 * Mathf.PI / 180) * DIA, -radius - radius * Mathf.Cos(45 * Mathf.PI / 180) * DIA, GameController.circleZ);
-        circlePoss[10] = new Vector3(-radius * YYY - radius * Mathf.Sin(45 * Mathf.PI / 180) * DIA, -radius - radius * Mathf.Cos(45 * Mathf.PI / 180) * DIA, GameController.circleZ);
-        circlePoss[11] = new Vector3(-radius * YYY , -radius , GameController.circleZ);
-        circlePoss[12] = new Vector3(-radius * YYY - radius, -radius, GameController.circleZ);
-        circlePoss[13] = new Vector3(-radius * YYY, 0, GameController.circleZ);
-        circlePoss[14] = new Vector3(-radius * YYY- radius, 0, GameController.circleZ);
-        circlePoss[15] = new Vector3(-radius * YYY , radius, GameController.circleZ);
+        // sin 45° and cos 45° are both about 0.707, so with diagonalFactor 1.4 each diagonal point
+        // sits about 0.99 radius out on both axes.
+        circlePoss[7] = new Vector3(radius * 2 + radius * Mathf.Sin(45 * Mathf.PI / 180) * diagonalFactor, -radius - radius * Mathf.Cos(45 * Mathf.PI / 180) * diagonalFactor, GameController.circleZ);
+        circlePoss[8] = new Vector3(radius * 2 - radius * Mathf.Sin(45 * Mathf.PI / 180) * diagonalFactor, -radius - radius * Mathf.Cos(45 * Mathf.PI / 180) * diagonalFactor, GameController.circleZ);
+        circlePoss[9] = new Vector3(-radius * leftGroupOffset + radius * Mathf.Sin(45 * Mathf.PI / 180) * diagonalFactor, -radius - radius * Mathf.Cos(45 * Mathf.PI / 180) * diagonalFactor, GameController.circleZ);
+        circlePoss[10] = new Vector3(-radius * leftGroupOffset - radius * Mathf.Sin(45 * Mathf.PI / 180) * diagonalFactor, -radius - radius * Mathf.Cos(45 * Mathf.PI / 180) * diagonalFactor, GameController.circleZ);
+        circlePoss[11] = new Vector3(-radius * leftGroupOffset , -radius , GameController.circleZ);
+        circlePoss[12] = new Vector3(-radius * leftGroupOffset - radius, -radius, GameController.circleZ);
+        circlePoss[13] = new Vector3(-radius * leftGroupOffset, 0, GameController.circleZ);
+        circlePoss[14] = new Vector3(-radius * leftGroupOffset- radius, 0, GameController.circleZ);
+        circlePoss[15] = new Vector3(-radius * leftGroupOffset , radius, GameController.circleZ);
         
 
         WholeDisplacement(0, 0);

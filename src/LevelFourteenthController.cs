@@ -13,7 +13,7 @@ public class LevelFourteenthController : BaseLevelController
         radius = DealRadius(radius);
         // Outer points 2, 3, 7 and 8 sit 1.5 times farther along their diagonal than 1, 4, 6 and
         // 9. For example, 0.707r becomes 1.061r.
-        float Changebili = 1.5f;
+        float outerRatio = 1.5f;
         circles = new GameObject[10];
         lineModels = new LineModel[14];
         circlePoss = new Vector3[10];
@@ -22,16 +22,16 @@ public class LevelFourteenthController : BaseLevelController
         // sin 45° = cos 45° ≈ 0.707, so point 1 lands at (0.707r, -0.707r), on the circle of
         // radius r.
         circlePoss[1] = new Vector3(radius * Mathf.Sin(Mathf.PI * 0.25f), -radius * Mathf.Cos(Mathf.PI * 0.25f), GameController.circleZ);
-        circlePoss[2] = new Vector3(radius * Changebili * Mathf.Sin(Mathf.PI * 0.25f), -radius * Changebili * Mathf.Cos(Mathf.PI * 0.25f), GameController.circleZ);
-        circlePoss[3] = new Vector3(-radius * Changebili * Mathf.Sin(Mathf.PI * 0.25f), -radius * Changebili * Mathf.Cos(Mathf.PI * 0.25f), GameController.circleZ);
+        circlePoss[2] = new Vector3(radius * outerRatio * Mathf.Sin(Mathf.PI * 0.25f), -radius * outerRatio * Mathf.Cos(Mathf.PI * 0.25f), GameController.circleZ);
+        circlePoss[3] = new Vector3(-radius * outerRatio * Mathf.Sin(Mathf.PI * 0.25f), -radius * outerRatio * Mathf.Cos(Mathf.PI * 0.25f), GameController.circleZ);
         circlePoss[4] = new Vector3(-radius * Mathf.Sin(Mathf.PI * 0.25f), -radius * Mathf.Cos(Mathf.PI * 0.25f), GameController.circleZ);
         // Point 5 sits on the y axis at 0.707r. The upper group of points starts from this height.
         circlePoss[5] = new Vector3(0, radius * Mathf.Cos(Mathf.PI * 0.25f), GameController.circleZ);
         // The height 0.707r + 0.707r = 1.414r places 6 and 9 one diagonal step above point 5.
         circlePoss[6] = new Vector3(radius * Mathf.Sin(Mathf.PI * 0.25f), radius * Mathf.Cos(Mathf.PI * 0.25f) + radius * Mathf.Cos(Mathf.PI * 0.25f), GameController.circleZ);
         // y = 0.707r + 1.061r ≈ 1.768r, the same 1.5 stretch applied above point 5.
-        circlePoss[7] = new Vector3(radius * Changebili * Mathf.Sin(Mathf.PI * 0.25f), radius * Mathf.Cos(Mathf.PI * 0.25f) + radius * Mathf.Cos(Mathf.PI * 0.25f) * Changebili, GameController.circleZ);
-        circlePoss[8] = new Vector3(-radius * Changebili * Mathf.Sin(Mathf.PI * 0.25f), radius * Mathf.Cos(Mathf.PI * 0.25f) + radius * Mathf.Cos(Mathf.PI * 0.25f) * Changebili, GameController.circleZ);
+        circlePoss[7] = new Vector3(radius * outerRatio * Mathf.Sin(Mathf.PI * 0.25f), radius * Mathf.Cos(Mathf.PI * 0.25f) + radius * Mathf.Cos(Mathf.PI * 0.25f) * outerRatio, GameController.circleZ);
+        circlePoss[8] = new Vector3(-radius * outerRatio * Mathf.Sin(Mathf.PI * 0.25f), radius * Mathf.Cos(Mathf.PI * 0.25f) + radius * Mathf.Cos(Mathf.PI * 0.25f) * outerRatio, GameController.circleZ);
         circlePoss[9] = new Vector3(-radius * Mathf.Sin(Mathf.PI * 0.25f), radius * Mathf.Cos(Mathf.PI * 0.25f) + radius * Mathf.Cos(Mathf.PI * 0.25f), GameController.circleZ);
 
         // Lines are built from the shifted positions. Vector3 is a value type, so moving points
