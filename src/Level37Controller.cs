@@ -13,7 +13,8 @@ public class Level37Controller : BaseLevelController {
         circlePoss = new Vector3[circles.Length];
 
 		float c60 = Mathf.Tan(60f / 180f * Mathf.PI);
-		Vector3[] vs = new Vector3[]{ 
+		// This array replaces the one just allocated. Both hold 15 dots, matching circles.
+		circlePoss = new Vector3[]{ 
 			new Vector3 (radius * 1f, radius * 0f, GameController.circleZ),
 			new Vector3 (radius * 1f, radius * 4f, GameController.circleZ),
 			new Vector3 (radius * 0f, radius * 5f, GameController.circleZ),
@@ -33,8 +34,6 @@ public class Level37Controller : BaseLevelController {
 			new Vector3 (-radius*1f, radius * 0f, GameController.circleZ),
 			new Vector3 (-radius*1f, radius * 4f, GameController.circleZ)
 		};
-		// The array set here replaces the one just allocated. Both hold 15 dots, matching circles.
-		circlePoss = vs;
 		// 线绘制
 
 		WholeDisplacement (0f, -1f);
